@@ -2,19 +2,14 @@ using System;
 using System.Linq;
 using Forks.EnterpriseServices;
 using System.Data;
-using QUASALIA.B3Frameworks.Exts;
-using QUASALIA.B3ClientService.ServiceB3Weight;
 using QUASALIA.B3ClientService.BO;
-using QUASALIA.B3ClientService.Qj;
 using Forks.EnterpriseServices.JsonRpc;
-using QUASALIA.B3ClientService.Rpcs.I.BillRpc.SaleCenterRpc;
 using QUASALIA.B3Frameworks;
 using Forks.EnterpriseServices.DomainObjects2.DQuery;
 using Newtonsoft.Json;
 using Forks.EnterpriseServices.DomainObjects2;
 using QUASALIA.B3Frameworks.Utils;
 using Newtonsoft.Json.Linq;
-using FendaVan.WebPluginFramework;
 
 
 namespace QUASALIA.B3ClientService.Rpcs.BillRpc

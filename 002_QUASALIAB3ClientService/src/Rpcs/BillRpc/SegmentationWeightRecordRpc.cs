@@ -98,9 +98,8 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                 {
                     if (reader.Read())
                     {
-                        // With no matching rows, SUM comes back as DBNull. Convert.ToDecimal would
-                        // throw on it rather than yield 0.
-                        total = Convert.ToDecimal(reader[0]);
+                        // With no matching rows, SUM comes back as DBNull, which counts as 0.
+                        total = reader[0] is DBNull ? 0 : Convert.ToDecimal(reader[0]);
                         count = Convert.ToInt32(reader[1]);
                     }
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Security.Permissions;
 using Forks.EnterpriseServices.DataForm;
-using QUASALIA.B3ClientService.Qj;
 using Forks.EnterpriseServices;
 using QUASALIA.B3Frameworks;
 using QUASALIA.B3ClientService.BO;

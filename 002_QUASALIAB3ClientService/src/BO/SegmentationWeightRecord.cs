@@ -1,0 +1,43 @@
+using System;
+using Forks.EnterpriseServices.DomainObjects2;
+using TSingSoft.WebPluginFramework;
+
+namespace QUASALIA.B3ClientService.BO
+{
+    /// <summary>
+    /// 分割称重记录: one weighed cut; B3_ID is the central output bill it was sent in.
+    /// </summary>
+    [Serializable]
+    [KeyField("ID", KeyGenType.Identity)]
+    [BOClass]
+    public class SegmentationWeightRecord
+    {
+        public long ID { get; set; }
+
+        public string BarCode { get; set; }
+
+        public string CardBarCode { get; set; }
+
+        public long Goods_ID { get; set; }
+
+        public string Goods_Name { get; set; }
+
+        public string Goods_Spec { get; set; }
+
+        public decimal Weight { get; set; }
+
+        public string BiaoShi { get; set; }
+
+        public string ProductBatch { get; set; }
+
+        public string CreateUserName { get; set; }
+
+        public DateTime CreateTime { get; set; }
+
+        public long? B3_ID { get; set; }
+
+        public DateTime? SyncToB3DateTime { get; set; }
+
+        public bool IsInStored { get; set; }
+    }
+}
