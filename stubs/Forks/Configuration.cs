@@ -2,6 +2,7 @@
 // the appSettings of the process's settings file, one key per property name.
 using System;
 using System.Configuration;
+using System.Globalization;
 
 namespace Forks.Utils.Configuration
 {
@@ -44,8 +45,8 @@ namespace Forks.Utils.Configuration
                     continue;
                 if (property.PropertyType == typeof(StringConfigRef))
                     property.SetValue(target, new StringConfigRef(value));
-                else if (property.PropertyType == typeof(string))
-                    property.SetValue(target, value);
+                else
+                    property.SetValue(target, Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture));
             }
         }
     }
