@@ -11,5 +11,12 @@ namespace BO.BO
         public SyncBase()
         {
         }
+
+        public long ID { get; set; }
+
+        /// <summary>
+        /// The row's number in the central system, once the server has it.
+        /// </summary>
+        public long? B3ID { get; set; }
     }
 }
