@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace QUASALIA.WinFormControl
+{
+    public class UDataGridView : DataGridView
+    {
+    }
+}
