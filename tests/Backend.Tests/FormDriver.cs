@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Backend.Tests
+{
+    /// <summary>
+    /// Drives a station form in the test's thread: answers the message boxes it shows (keeping
+    /// their text), hands other dialogs to OnDialog, and reaches its private members.
+    /// </summary>
+    public sealed class FormDriver : IDisposable
+    {
+        private static readonly FieldInfo MessageText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        private readonly Timer _timer = new Timer { Interval = 50 };
+        public readonly List<string> Messages = new List<string>();
+        public Action<Form> OnDialog;
+
+        public FormDriver()
+        {
+            _timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
+                {
+                    if (form.GetType().DeclaringType == typeof(MessageBox))
+                    {
+                        Messages.Add((string)MessageText.GetValue(form));
+                        form.Close();
+                    }
+                    else if (OnDialog != null)
+                    {
+                        var handle = OnDialog;
+                        OnDialog = null;
+                        handle(form);
+                    }
+                }
+            };
+            _timer.Start();
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            var type = target.GetType();
+            var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (field != null)
+                return (T)field.GetValue(target);
+            return (T)type.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            var type = target.GetType();
+            var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (field != null)
+                field.SetValue(target, value);
+            else
+                type.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
+        }
+
+        /// <summary>Calls a private method as its event would, rethrowing what it throws.</summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>Calls an event handler (sender, EventArgs.Empty).</summary>
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, null, EventArgs.Empty);
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+        }
+    }
+}
