@@ -321,7 +321,7 @@ namespace ButcherWeight
             Dmo.FarmerDetails.Clear();
             Dmo.FarmerDetails.AddRange(_farmerDetails.ToList());
             // Deleted farmer rows are appended after the live ones so the server receives both;
-            // _fDelete itself is not cleared here.
+            // _fDelete is cleared after the send, so they go with this bill only.
             Dmo.FarmerDetails.AddRange(_fDelete.ToList());
 
             // Captured before Send because Send may assign the new bill its ID.
@@ -330,6 +330,7 @@ namespace ButcherWeight
             // readings are left out.
             var list = weightRecord.Where(x => x.Delete || x.ID == 0).ToList();
             var success = WeightBillRpc.Send(Dmo, list);
+            _fDelete.Clear();
 
             weightRecord.Clear();
             if (flag)
@@ -797,7 +798,8 @@ namespace ButcherWeight
 
         private void farmerDelete_Click(object sender, EventArgs e)
         {
-            var dmo = farmerGrid.CurrentRow.DataBoundItem as WeightBill_FarmerDetail;
+            // The row the right-click selected, which need not be the current row.
+            var dmo = farmerGrid.SelectedRows[0].DataBoundItem as WeightBill_FarmerDetail;
             _farmerDetails.Remove(dmo);
             // Remaining farmers are renumbered 1..n so Index stays unique, which GetFromUI needs
             // for matching rows.

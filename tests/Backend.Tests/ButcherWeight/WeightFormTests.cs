@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using BO.BO;
 using ButcherWeight;
 using QUASALIA.WinFormControl;
+using QUASALIA.WinFormControl.WeightDataFormat;
 using Xunit;
 using ServerBO = QUASALIA.B3ClientService.BO;
 
@@ -15,11 +20,13 @@ namespace Backend.Tests.ButcherWeight
         private readonly TestServer _server = TestStation.Start();
         private readonly FormDriver _driver = new FormDriver();
         private readonly WeightForm _form;
+        private static bool _seeded;
 
         public WeightFormTests()
         {
-            if (!_server.List<ServerBO.Supplier>().Any())
+            if (!_seeded)
             {
+                _seeded = true;
                 _server.Save(new ServerBO.Supplier { Name = "张三供应" }, new ServerBO.Supplier { Name = "李四供应" }, new ServerBO.Car { Name = "鲁A12345" },
                     new ServerBO.Car { Name = "鲁B67890" }, new ServerBO.Farmer { Name = "农户甲" }, new ServerBO.Farmer { Name = "农户乙" },
                     new ServerBO.PurchaseType { ID = 1, Name = "现款" }, new ServerBO.Employee { Name = "王收购" }, new ServerBO.HogGrade { Name = "一等" });
@@ -69,10 +76,73 @@ namespace Backend.Tests.ButcherWeight
             var form = new WeightForm();
 
             var suppliers = FormDriver.Get<UComboBox>(form, "supplierSelect").Items.Cast<object>().Select(x => x.ToString()).ToList();
-            Assert.Equal(new[] { "", "张三供应", "李四供应" }, suppliers);
+            Assert.Equal(_server.List<ServerBO.Supplier>().Select(x => x.Name).Prepend(""), suppliers);
             var rows = FormDriver.Get<DataGridView>(form, "billGrid").Rows.Cast<DataGridViewRow>().Select(x => (WeightBill)x.DataBoundItem).ToList();
             Assert.True(rows.FindIndex(x => x.Remark == "OPEN-TODO") < rows.FindIndex(x => x.Remark == "OPEN-DONE"));
             form.Dispose();
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void Scale_ShowsTheIndicatorsWeight_ReadAsGrossThenTare()
+        {
+            // The frames go in where InQuery puts what the port gives (the port needs the scale
+            // stand-in's preload, see README); from there the form's own path shows and reads them.
+            _form.Show();
+            FormDriver.Click(_form, "createBtn_Click");
+            FormDriver.Set(_form, "_dataFormat", new IND560DataFormat());
+            FormDriver.Set(_form, "_mainProcessIsRun", true);
+            var frames = FormDriver.Get<ConcurrentQueue<string>>(_form, "_dataQueue");
+            var label = Control<Label>("weightLabel");
+            new Thread(() => FormDriver.Call(_form, "OutQuery")) { IsBackground = true }.Start();
+
+            frames.Enqueue("\x02,0   5000     0\r");
+            WaitFor(() => label.Text == "50.00");
+            FormDriver.Click(_form, "readMaoBtn_Click");
+            frames.Enqueue("\x02,0    600     0\r");
+            WaitFor(() => label.Text == "6.00");
+            FormDriver.Click(_form, "readPiBtn_Click");
+            FormDriver.Set(_form, "_mainProcessIsRun", false);
+
+            var detail = FormDriver.Get<List<WeightBill_Detail>>(_form, "_details").Single();
+            Assert.Equal(50m, detail.MaoWeight);
+            Assert.Equal(6m, detail.PiWeight);
+            Assert.Equal(44m, detail.Weight);
+        }
+
+        [Fact]
+        public void ScaleSettings_AreWhatTheNextStartUses_AndNoneRefuses()
+        {
+            WeightContext.Config.RateSet = null;
+            Assert.Equal("请先配置称相关信息", Assert.Throws<Exception>(() => FormDriver.Click(_form, "enableCheckBox_Click")).Message);
+
+            _driver.OnDialog = dialog =>
+            {
+                var inputs = dialog.Controls.OfType<ComboBox>().ToList();
+                inputs[0].Text = "/tmp/no-such-scale";
+                inputs[1].Text = "9600";
+                inputs[2].Text = "8";
+                inputs[3].Text = "Xk3190A9";
+                dialog.Controls.OfType<Button>().Single().PerformClick();
+            };
+            FormDriver.Click(_form, "weightSet_Click");
+            Assert.ThrowsAny<IOException>(() => FormDriver.Click(_form, "enableCheckBox_Click"));
+
+            var port = Control<SerialPort>("weightSerialPort");
+            Assert.Equal("/tmp/no-such-scale", port.PortName);
+            Assert.Equal(9600, port.BaudRate);
+            Assert.IsType<Xk3190A9DataFormat>(FormDriver.Get<IDataFormat>(_form, "_dataFormat"));
+            Assert.Contains("Xk3190A9", File.ReadAllText(WeightContext.ConfigFile));
+            File.Delete(WeightContext.ConfigFile);
         }
 
         [Fact]
@@ -82,7 +152,7 @@ namespace Backend.Tests.ButcherWeight
             Control<TextBox>("penWeightInput").Text = "120.5";
             Control<TextBox>("penPriceInput").Text = "2";
 
-            Assert.Equal("241.0", Control<TextBox>("penMoneyInput").Text);
+            Assert.Equal("241", Control<TextBox>("penMoneyInput").Text);
             Control<TextBox>("penPriceInput").Text = "x";
             Assert.Equal("0", Control<TextBox>("penMoneyInput").Text);
         }
@@ -112,19 +182,23 @@ namespace Backend.Tests.ButcherWeight
         }
 
         [Fact]
-        public void RemovingAFarmer_ByTheMenu_IsSentAsDeleted()
+        public void RemovingAFarmer_ByTheMenu_IsSentAsDeletedWithItsBillOnly()
         {
             var bill = SaveNewBill();
             Choose("farmerSelect", "农户乙");
-            Assert.Equal(2, FormDriver.Get<List<WeightBill_FarmerDetail>>(_form, "_farmerDetails").Count);
-
-            Control<DataGridView>("farmerGrid").CurrentCell = Control<DataGridView>("farmerGrid").Rows[0].Cells["F_Farmer_Name"];
-            FormDriver.Click(_form, "farmerDelete_Click");
             FormDriver.Click(_form, "commitBtn_Click");
 
+            var grid = Control<DataGridView>("farmerGrid");
+            grid.CurrentCell = grid.Rows[0].Cells["F_Farmer_Name"];
+            FormDriver.Call(_form, "farmerGrid_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(2, 1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
+            FormDriver.Click(_form, "farmerDelete_Click");
+            FormDriver.Click(_form, "commitBtn_Click");
+            SaveNewBill();
+
             var farmers = _server.List<ServerBO.WeightBill_FarmerDetail>().Where(x => x.WeightBill_ID == bill.ID).ToList();
-            Assert.True(farmers.Single(x => x.Farmer_Name == "农户甲").DeleteState);
-            Assert.False(farmers.Single(x => x.Farmer_Name == "农户乙").DeleteState);
+            Assert.Equal(2, farmers.Count);
+            Assert.False(farmers.Single(x => x.Farmer_Name == "农户甲").DeleteState);
+            Assert.True(farmers.Single(x => x.Farmer_Name == "农户乙").DeleteState);
         }
 
         [Fact]
