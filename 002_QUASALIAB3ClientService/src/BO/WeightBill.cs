@@ -12,6 +12,8 @@ namespace QUASALIA.B3ClientService.BO
     [BOClass]
     public class WeightBill
     {
+        private bool _show = true;
+
         public long ID { get; set; }
 
         public long? B3ID { get; set; }
@@ -91,5 +93,14 @@ namespace QUASALIA.B3ClientService.BO
         public int? SanctionNumber { get; set; }
 
         public bool DeleteState { get; set; }
+
+        /// <summary>
+        /// Shown in the list of bills waiting for the slaughter order (隐藏/显示 there).
+        /// </summary>
+        public bool Show
+        {
+            get { return _show; }
+            set { _show = value; }
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
     [Rpc]
     public static class WeightBillRpc
     {
-        private static List<T> ListOf<T>(IDmoSession session, string field, IEnumerable<long> ids)
+        internal static List<T> ListOf<T>(IDmoSession session, string field, IEnumerable<long> ids)
         {
             var query = new DmoQuery(typeof(T));
             query.Where.Conditions.Add(DQCondition.InList(DQExpression.Field(field), ids.Select(x => DQExpression.Value(x)).ToArray()));
@@ -135,7 +135,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             bill.Weight = details.Sum(x => x.Weight);
             using (var session = Dmo.NewSession())
             {
-                Save(session, bill, bill.ID, "B3ID", "FinishWeight", "HouseNames", "SanctionNumber", "DeleteState");
+                Save(session, bill, bill.ID, "B3ID", "FinishWeight", "HouseNames", "SanctionNumber", "DeleteState", "Show");
                 foreach (var detail in details)
                 {
                     detail.WeightBill_ID = bill.ID;

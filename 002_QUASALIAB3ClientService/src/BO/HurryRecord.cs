@@ -1,0 +1,29 @@
+using System;
+using Forks.EnterpriseServices.DomainObjects2;
+using TSingSoft.WebPluginFramework;
+
+namespace QUASALIA.B3ClientService.BO
+{
+    /// <summary>
+    /// 急宰记录: head of a weigh bill slaughtered out of the order.
+    /// </summary>
+    [Serializable]
+    [KeyField("ID", KeyGenType.Identity)]
+    [BOClass]
+    public class HurryRecord
+    {
+        public long ID { get; set; }
+
+        public long WeightBill_ID { get; set; }
+
+        public long? B3WeighBill_ID { get; set; }
+
+        public string Supplier_Name { get; set; }
+
+        public string LiveColonyHouse_Name { get; set; }
+
+        public int HurryNumber { get; set; }
+
+        public DateTime Time { get; set; }
+    }
+}
