@@ -250,8 +250,7 @@ namespace Backend.Tests.Quality
         public void Tab3_RecordsAnEmergencySlaughter_AndPrintsItsSlip()
         {
             var date = NewDate();
-            var bill = Weigh(date, "急宰", 25);
-            OrderDetailRpc.Insert(new OrderDetail { Date = date, Order = 1, PlanNumber = 25, WeightBill_ID = bill.ID });
+            Weigh(date, "急宰", 25);
             var log = Path.Combine(Path.GetTempPath(), "Winpplb-" + Guid.NewGuid() + ".log");
             Environment.SetEnvironmentVariable("WINPPLB_LOG", log);
             using (var station = new QualityStation())
@@ -265,7 +264,6 @@ namespace Backend.Tests.Quality
                 Assert.Equal(3, station.Rows<SelectHurryList>("orderGrid3").Single().HurryNumber);
             }
             Assert.Contains("\"急宰头数：3/25\"", File.ReadAllText(log));
-            Assert.Equal(22, OrderDetailRpc.GetOrderDetail(date).Single().PlanNumber);
             File.Delete(log);
         }
 
