@@ -497,6 +497,8 @@ namespace SegmentationWeight
 			{
 				if (!SegmentationWeightContext.Config.RateSet.HasValue)
 				{
+					// Refused, the scale stays off, so the next click starts it again.
+					_enableWeight = false;
 					throw new Exception("请先配置称相关信息");
 				}
 				weightPort.PortName = SegmentationWeightContext.Config.ComSet;
@@ -850,7 +852,7 @@ namespace SegmentationWeight
 		}
 
 		/// <summary>
-		/// Every 2 s while a product is selected, asks the server for "count,weight" for the
+		/// Every 2 s while a product is selected, asks the server for "weight,count" for the
 		/// selected goods and batch. Remaining equals plan minus done. Example: a plan of 100 and
 		/// 40 done shows 60. Failures are only logged.
 		/// </summary>
@@ -865,8 +867,8 @@ namespace SegmentationWeight
 						try
 						{
 							string[] array = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/GetCountByNameAndBatch", _selectGoodsID, cbxBatch.Text).Split(',');
-							lblNumber.Text = array[0];
-							lblWeight.Text = array[1];
+							lblNumber.Text = array[1];
+							lblWeight.Text = array[0];
 							lblLeftNumber.Text = (GetDecimal(lblPlanNumber.Text) - GetDecimal(lblNumber.Text)).ToString();
 							lblLeftWeight.Text = (GetDecimal(lblPlanWeight.Text) - GetDecimal(lblWeight.Text)).ToString();
 						}
@@ -898,7 +900,7 @@ namespace SegmentationWeight
 		/// </summary>
 		private SegmentationWeightRecord GetRecordBySet(SegmentationWeightGoodSet set)
 		{
-			if (string.IsNullOrWhiteSpace(cbxWorkUnit.SelectedValue.ToString()))
+			if (string.IsNullOrWhiteSpace(cbxWorkUnit.SelectedValue?.ToString()))
 			{
 				throw new Exception("请选择工作单元");
 			}
@@ -1007,9 +1009,9 @@ namespace SegmentationWeight
 			_enableWeight = !_enableWeight;
 			if (_enableWeight)
 			{
+				OpenSerialPort();
 				btnEnableWeight.Text = "停止称重";
 				btnEnableWeight.BackColor = Color.ForestGreen;
-				OpenSerialPort();
 				_mainProcessIsRun = true;
 				ReadData();
 			}
@@ -1068,7 +1070,7 @@ namespace SegmentationWeight
 					if (currentRow.DataBoundItem is SegmentationWeightRecord segmentationWeightRecord)
 					{
 						LocalDmoSession.SaveDelete<SegmentationWeightRecord>(segmentationWeightRecord.ID);
-						((DataGridView)uDataGridView1).Rows.Remove(currentRow);
+						// The row goes with its record from mAllWeightRecords, the grid's data source.
 						((Control)uDataGridView1).Refresh();
 						((DataGridView)uDataGridView1).CurrentCell = null;
 						mAllWeightRecords.Remove(segmentationWeightRecord);

@@ -1,0 +1,157 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BO.Utils;
+using Forks.JsonRpc.Client;
+using SegmentationWeight;
+using SegmentationWeight.Rpc.Dto;
+using Xunit;
+
+namespace Backend.Tests.Segmentation
+{
+    /// <summary>
+    /// The 分割称重 station in a test: a fresh offline database and working folder (where its local
+    /// files and the printer log go), its window opened as Client.exe opens it, its parts reached by
+    /// name.
+    /// </summary>
+    internal static class Station
+    {
+        public static TestServer Start()
+        {
+            var server = TestStation.Start();
+            Environment.CurrentDirectory = Path.GetDirectoryName(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection.Substring("Data Source=".Length));
+            Environment.SetEnvironmentVariable("WINPPLB_LOG", Path.GetFullPath("Winpplb.log"));
+            typeof(SegmentationWeightContext).GetField("_config", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            return server;
+        }
+
+        public static SegmentationWeightForm Open()
+        {
+            var form = (SegmentationWeightForm)new SegmentationWeightForm().Generate();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// What the network check sets once the server answers. (It cannot here: it loads its icons
+        /// from the start folder, and a test's start folder is the test host's.)
+        /// </summary>
+        public static void Online(this Form form)
+        {
+            form.GetType().GetField("laseConnection", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+        }
+
+        public static T Get<T>(this Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        public static void Press(this Form form, string button)
+        {
+            form.Get<Button>(button).PerformClick();
+        }
+
+        public static Button Button(this Control panel, string text)
+        {
+            return panel.Controls.OfType<Button>().Single(x => x.Text == text);
+        }
+
+        /// <summary>
+        /// Picks a category and a goods with the weight shown as the scale would show it; answers
+        /// the new top row.
+        /// </summary>
+        public static SegmentationWeightRecord Weigh(this Form form, string category, string goods, string weight)
+        {
+            form.Get<Label>("lblChengZhong").Text = weight;
+            form.Get<FlowLayoutPanel>("flpClass").Button(category).PerformClick();
+            form.Get<FlowLayoutPanel>("flpGoods").Button(goods).PerformClick();
+            return form.Get<BindingList<SegmentationWeightRecord>>("mAllWeightRecords")[0];
+        }
+
+        public static void GoodsSets(params SegmentationWeightGoodSet[] sets)
+        {
+            XmlUtil.SerializerObjToFile(sets.ToList(), SegmentationWeightGoodsSetForm.SegmentationWeightGoodsSetFileName);
+        }
+
+        public static SegmentationWeightRecord[] Local()
+        {
+            return TestServer.Main.List<SegmentationWeightRecord>(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection).ToArray();
+        }
+
+        public static string PrinterLog()
+        {
+            return File.ReadAllText("Winpplb.log");
+        }
+
+        /// <summary>
+        /// Waits, letting the window run, until the condition holds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Runs the action; the modal window it opens (a dialog or a message box) is given to answer.
+        /// </summary>
+        public static void Modal(Action action, Action<Form> answer)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.Visible);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        answer(dialog);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>
+        /// The text of the message box the action shows, answered with the result given.
+        /// </summary>
+        public static string Message(Action action, DialogResult result = DialogResult.OK)
+        {
+            string text = null;
+            Modal(action, box =>
+            {
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.DialogResult = result;
+            });
+            return text;
+        }
+
+        /// <summary>
+        /// Runs the action while the server cannot be reached.
+        /// </summary>
+        public static void ServerDown(Action action)
+        {
+            var url = typeof(RpcFacade).GetProperty("Url");
+            var up = RpcFacade.Url;
+            url.SetValue(null, "http://127.0.0.1:9");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                url.SetValue(null, up);
+            }
+        }
+    }
+}
