@@ -12,6 +12,8 @@ using BO.BO.BaseInfo;
 using BO.BO.Bill;
 using BO.Utils;
 using QUASALIA.WinFormControl;
+using BillRpc = BO.Utils.BillRpc;
+using PrintEntity = WeighAndGrading.PrintAPI.PrintEntity;
 
 namespace WeighAndGrading
 {
@@ -751,7 +753,8 @@ namespace WeighAndGrading
             }
             // Online, the server list is fetched and cached to disk. Offline, the last cached file
             // is used, so the panel works without the server.
-            if (connection)
+            // Edits not uploaded yet (the marker DiscontsChanged.txt) are read from the cache.
+            if (connection && !File.Exists(Path.Combine(DATA_PATH, "DiscontsChanged.txt")))
             {
                 items = BillRpc.GradeAndWeightRpc.GetBodyDiscontItem();
                 XmlUtil.SerializerObjToFile(items, discontPath);

@@ -18,6 +18,8 @@ using BO;
 using System.Runtime;
 using System.Reflection;
 using System.IO;
+using BillRpc = BO.Utils.BillRpc;
+using PrintEntity = WeighAndGrading.PrintAPI.PrintEntity;
 
 namespace WeighAndGrading
 {
@@ -805,6 +807,9 @@ namespace WeighAndGrading
 
         private IDataFormat _dataFormat;
 
+        // The last reading in mode 0.
+        private string _lastData;
+
         /// <summary>
                 /// 读称数据
                 /// </summary>
@@ -840,9 +845,10 @@ namespace WeighAndGrading
                             bool isBusy;
                             if (_dataFormat.ParseAscii(_dataStrBuilder.ToString(), out data, out isBusy))
                             {
-                                // Mode 0 turns every parsed non-zero reading into a record at
-                                // once. Any other mode records only the averaged batch value from
-                                // WeighAvgControl.
+                                // Mode 0 turns each new non-zero reading into a record at once:
+                                // the scale sends its reading over and over, so a reading is new
+                                // when it differs from the one before. Any other mode records only
+                                // the averaged batch value from WeighAvgControl.
                                 if (GradeContext.Config.WeightType == 0)
                                 {
                                     if (string.IsNullOrEmpty(data))
@@ -854,10 +860,11 @@ namespace WeighAndGrading
                                     {
                                         lblChengZhong.Text = string.Format(format, decimal.Parse(data));
 
-                                        if (data != "0")
+                                        if (decimal.Parse(data) != 0 && data != _lastData)
                                         {
                                             AddWeightDetail(decimal.Parse(lblChengZhong.Text));
                                         }
+                                        _lastData = data;
 
                                     }));
                                 }
@@ -1454,7 +1461,8 @@ namespace WeighAndGrading
                 VerifyConnection();
             }
 
-            if (connection)
+            // Edits not uploaded yet (the marker DiscontsChanged.txt) are read from the cache.
+            if (connection && !File.Exists(Path.Combine(DATA_PATH, "DiscontsChanged.txt")))
             {
                 list = BillRpc.GradeAndWeightRpc.GetBodyDiscontItem();
                 XmlUtil.SerializerObjToFile(list, discontPath);
