@@ -1007,9 +1007,9 @@ namespace WeighAndGrading
             }
 
 
-            btnStartWeight.Enabled = false;
-
             OpenSerialPort();
+
+            btnStartWeight.Enabled = false;
 
             // 开启主线程
             _mainProcessIsRun = true;

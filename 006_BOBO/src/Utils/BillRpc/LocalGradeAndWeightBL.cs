@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using BO.BO.Bill;
@@ -33,8 +34,31 @@ namespace BO.Utils.BillRpc
 
         private static readonly Uploader _uploader = new Uploader();
 
+        private static readonly HashSet<string> _made = new HashSet<string>();
+
+        /// <summary>
+        /// Makes the tables of a new offline database once, before any other session uses them:
+        /// two sessions that each find a table missing both make it, and one of them fails.
+        /// </summary>
+        private static void MakeTables()
+        {
+            lock (_made)
+            {
+                if (_made.Add(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection))
+                {
+                    using (var session = LocalDmoSession.NewSession())
+                    {
+                        session.ExecuteList(new DmoQuery(typeof(GradeAndWeight_Detail)) { Range = SelectRange.Top(0) });
+                        session.ExecuteList(new DmoQuery(typeof(GradeAndWeight)) { Range = SelectRange.Top(0) });
+                        session.Commit();
+                    }
+                }
+            }
+        }
+
         private static DmoQuery DayQuery(Type type, DateTime date)
         {
+            MakeTables();
             var query = new DmoQuery(type);
             query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("Date", date.Date));
             query.Where.Conditions.Add(DQCondition.LessThan("Date", date.Date.AddDays(1)));
@@ -46,11 +70,13 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static void Insert(GradeAndWeight_Detail detail)
         {
+            MakeTables();
             LocalDmoSession.Insert(detail);
         }
 
         public static void Update(GradeAndWeight_Detail detail, params string[] columns)
         {
+            MakeTables();
             LocalDmoSession.Update(detail, columns);
         }
 
@@ -74,6 +100,7 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static void SetGradeFinish(int order, DateTime date, short technics)
         {
+            MakeTables();
             using (var session = LocalDmoSession.NewSession())
             {
                 session.Insert(new GradeAndWeight { Order = order, Date = date.Date, Technics = technics, Finish = true });
@@ -86,9 +113,10 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static int GetTodayTotalCount(DateTime date)
         {
+            var query = DayQuery(typeof(GradeAndWeight_Detail), date);
             using (var session = LocalDmoSession.NewSession())
             {
-                return session.ExecuteList(DayQuery(typeof(GradeAndWeight_Detail), date)).Cast<GradeAndWeight_Detail>().Count(x => x.Technics.HasValue);
+                return session.ExecuteList(query).Cast<GradeAndWeight_Detail>().Count(x => x.Technics.HasValue);
             }
         }
 
@@ -97,16 +125,13 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static void Sync()
         {
+            MakeTables();
+            _uploader.SyncToServer();
             IList finishes;
             using (var session = LocalDmoSession.NewSession())
             {
-                session.ExecuteList(new DmoQuery(typeof(GradeAndWeight_Detail)) { Range = SelectRange.Top(0) });
                 finishes = session.ExecuteList(new DmoQuery(typeof(GradeAndWeight)));
-                // Keeps the tables that the first reads of a new database create: made again in
-                // each pass, they would race the station's own writes.
-                session.Commit();
             }
-            _uploader.SyncToServer();
             foreach (GradeAndWeight finish in finishes)
             {
                 RpcFacade.Call<int>(Url + "SetGradeFinish", finish.Order, finish.Date, finish.Technics);
