@@ -29,6 +29,8 @@ namespace Backend.Tests.Grading
 
         public void Dispose()
         {
+            // The last uploads end first: the next test writes to the server's database.
+            Grading.WaitFor(() => !Grading.Unsent());
             _form.Close();
             _driver.Dispose();
         }
@@ -57,11 +59,13 @@ namespace Backend.Tests.Grading
             var deductions = TestServer.Main.List<ServerBO.BodyDiscontItem>().Where(x => x.Discont > 0).Select(x => x.Name);
             Assert.Equal(deductions, FormDriver.Get<Control>(_form, "discontPanel").Controls.Cast<Control>().Select(x => x.Text));
 
+            var offline = ButcherAppContext.Context.UrlConfig.OfflineSqlConnection;
             ButcherAppContext.Context.UrlConfig.OfflineSqlConnection = "";
             using (var form = new GradeFrom())
             {
                 Assert.Equal("请先设置离线数据库并保存", Assert.Throws<Exception>(() => form.Generate()).Message);
             }
+            ButcherAppContext.Context.UrlConfig.OfflineSqlConnection = offline;
         }
 
         [Fact]

@@ -109,6 +109,15 @@ namespace Backend.Tests.Grading
             return TestServer.Main.List<BO.BO.Bill.GradeAndWeight_Detail>(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection).Single(x => x.SID == sid);
         }
 
+        /// <summary>Whether the offline database has records or finishes not uploaded yet.</summary>
+        public static bool Unsent()
+        {
+            var connection = ButcherAppContext.Context.UrlConfig.OfflineSqlConnection;
+            BO.Utils.BillRpc.LocalGradeAndWeightBL.GetDetails(DateTime.Today, 0); // makes the tables, if no one has
+            return TestServer.Main.List<BO.BO.Bill.GradeAndWeight_Detail>(connection).Any(x => x.Service_ID == null || x.WillBeUpdated)
+                || TestServer.Main.List<BO.BO.Bill.GradeAndWeight>(connection).Any();
+        }
+
         public static string PrinterLog()
         {
             return File.Exists("Winpplb.log") ? File.ReadAllText("Winpplb.log") : "";
