@@ -81,15 +81,11 @@ namespace Forks.EnterpriseServices.DomainObjects2.DQuery
             return Compare(field, " = ", value);
         }
 
-        public static IDQCondition NotEQ(string field, object value) { return Compare(field, " <> ", value); }
-
         public static IDQCondition GreaterThan(string field, object value) { return Compare(field, " > ", value); }
 
         public static IDQCondition GreaterThanOrEqual(string field, object value) { return Compare(field, " >= ", value); }
 
         public static IDQCondition LessThan(string field, object value) { return Compare(field, " < ", value); }
-
-        public static IDQCondition LessThanOrEqual(string field, object value) { return Compare(field, " <= ", value); }
 
         public static IDQCondition IsNull(IDQExpression expression)
         {
@@ -99,11 +95,6 @@ namespace Forks.EnterpriseServices.DomainObjects2.DQuery
         public static IDQCondition Or(params IDQCondition[] conditions)
         {
             return new SqlCondition { Build = sql => "(" + string.Join(" OR ", conditions.Select(c => c.ToSql(sql))) + ")" };
-        }
-
-        public static IDQCondition And(params IDQCondition[] conditions)
-        {
-            return new SqlCondition { Build = sql => "(" + string.Join(" AND ", conditions.Select(c => c.ToSql(sql))) + ")" };
         }
 
         public static IDQCondition InList(IDQExpression expression, params IDQExpression[] values)

@@ -209,18 +209,31 @@ namespace Forks.EnterpriseServices.DomainObjects2
 
     internal class DmoSession : IDmoSessionWithTransaction
     {
-        private readonly SqliteConnection _connection;
+        private SqliteConnection _connection;
         private SqliteTransaction _transaction;
         private readonly HashSet<TableMap> _ensured = new HashSet<TableMap>();
+        [ThreadStatic]
+        private static int _depth;
 
         public DmoSession(string connectionString)
         {
             if (string.IsNullOrEmpty(connectionString))
                 throw new Exception("No database is set (DmoConnection)");
-            // WAL lets a session read while another one writes.
+            // WAL lets a session read while another one writes. A session takes the write lock as
+            // it begins, so one that reads and then writes never finds its snapshot stale; one
+            // opened inside another on the same thread only reads, and takes no lock.
             _connection = new SqliteConnection(connectionString + ";Journal Mode=WAL");
             _connection.Open();
-            _transaction = _connection.BeginTransaction(true);
+            try
+            {
+                _transaction = _connection.BeginTransaction(_depth > 0);
+            }
+            catch
+            {
+                _connection.Dispose();
+                throw;
+            }
+            _depth++;
         }
 
         private SqliteCommand Command(string text, SqlBuilder sql)
@@ -329,10 +342,14 @@ namespace Forks.EnterpriseServices.DomainObjects2
 
         public void Dispose()
         {
+            if (_connection == null)
+                return;
             if (_transaction != null)
                 _transaction.Rollback();
             _transaction = null;
             _connection.Dispose();
+            _connection = null;
+            _depth--;
         }
 
         private class DataReader : IDQDataReader

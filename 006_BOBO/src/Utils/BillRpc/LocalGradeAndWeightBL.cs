@@ -34,31 +34,8 @@ namespace BO.Utils.BillRpc
 
         private static readonly Uploader _uploader = new Uploader();
 
-        private static readonly HashSet<string> _made = new HashSet<string>();
-
-        /// <summary>
-        /// Makes the tables of a new offline database once, before any other session uses them:
-        /// two sessions that each find a table missing both make it, and one of them fails.
-        /// </summary>
-        private static void MakeTables()
-        {
-            lock (_made)
-            {
-                if (_made.Add(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection))
-                {
-                    using (var session = LocalDmoSession.NewSession())
-                    {
-                        session.ExecuteList(new DmoQuery(typeof(GradeAndWeight_Detail)) { Range = SelectRange.Top(0) });
-                        session.ExecuteList(new DmoQuery(typeof(GradeAndWeight)) { Range = SelectRange.Top(0) });
-                        session.Commit();
-                    }
-                }
-            }
-        }
-
         private static DmoQuery DayQuery(Type type, DateTime date)
         {
-            MakeTables();
             var query = new DmoQuery(type);
             query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("Date", date.Date));
             query.Where.Conditions.Add(DQCondition.LessThan("Date", date.Date.AddDays(1)));
@@ -70,13 +47,11 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static void Insert(GradeAndWeight_Detail detail)
         {
-            MakeTables();
             LocalDmoSession.Insert(detail);
         }
 
         public static void Update(GradeAndWeight_Detail detail, params string[] columns)
         {
-            MakeTables();
             LocalDmoSession.Update(detail, columns);
         }
 
@@ -100,7 +75,6 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static void SetGradeFinish(int order, DateTime date, short technics)
         {
-            MakeTables();
             using (var session = LocalDmoSession.NewSession())
             {
                 session.Insert(new GradeAndWeight { Order = order, Date = date.Date, Technics = technics, Finish = true });
@@ -125,7 +99,6 @@ namespace BO.Utils.BillRpc
         /// </summary>
         public static void Sync()
         {
-            MakeTables();
             _uploader.SyncToServer();
             IList finishes;
             using (var session = LocalDmoSession.NewSession())
