@@ -32,20 +32,31 @@ namespace Forks.JsonRpc.Client
             var request = (HttpWebRequest)WebRequest.Create(Url + method);
             request.Method = "POST";
             request.ContentType = "application/json; charset=utf-8";
+            // The stations call from several threads at once.
+            request.ServicePoint.ConnectionLimit = 64;
             var body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(args ?? new object[] { null }));
-            using (var stream = request.GetRequestStream())
-                stream.Write(body, 0, body.Length);
-            string text;
+            string text = null;
             try
             {
-                using (var response = request.GetResponse())
-                using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                    text = reader.ReadToEnd();
+                using (var stream = request.GetRequestStream())
+                    stream.Write(body, 0, body.Length);
+                try
+                {
+                    using (var response = request.GetResponse())
+                    using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                        text = reader.ReadToEnd();
+                }
+                catch (WebException ex) when (ex.Response != null)
+                {
+                    using (var reader = new StreamReader(ex.Response.GetResponseStream(), Encoding.UTF8))
+                        text = reader.ReadToEnd();
+                }
             }
-            catch (WebException ex) when (ex.Response != null)
+            finally
             {
-                using (var reader = new StreamReader(ex.Response.GetResponseStream(), Encoding.UTF8))
-                    text = reader.ReadToEnd();
+                // A call cut off (a thread aborted, an error) gives its connection back.
+                if (text == null)
+                    request.Abort();
             }
             var reply = JObject.Parse(text);
             if (reply["error"] != null && reply["error"].Type != JTokenType.Null)

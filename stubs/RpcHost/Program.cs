@@ -73,9 +73,17 @@ namespace RpcHost
                 reply = new { error = error.Message };
             }
             var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(reply));
-            context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            try
+            {
+                context.Response.ContentType = "application/json; charset=utf-8";
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+            catch (Exception ex)
+            {
+                // The caller went away (its call was cut off); the host goes on.
+                Console.Error.WriteLine(context.Request.Url.AbsolutePath + ": " + ex.Message);
+            }
         }
     }
 }
