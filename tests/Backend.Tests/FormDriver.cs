@@ -17,6 +17,8 @@ namespace Backend.Tests
         private readonly Timer _timer = new Timer { Interval = 50 };
         public readonly List<string> Messages = new List<string>();
         public Action<Form> OnDialog;
+        /// <summary>The button pressed on each message box.</summary>
+        public DialogResult Answer = DialogResult.OK;
 
         public FormDriver()
         {
@@ -27,7 +29,7 @@ namespace Backend.Tests
                     if (form.GetType().DeclaringType == typeof(MessageBox))
                     {
                         Messages.Add((string)MessageText.GetValue(form));
-                        form.Close();
+                        form.DialogResult = Answer;
                     }
                     else if (OnDialog != null)
                     {
@@ -77,6 +79,28 @@ namespace Backend.Tests
         public static void Click(object target, string handler)
         {
             Call(target, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>A tap on a grid cell: CellClick, then CellContentClick, as the grid raises them.</summary>
+        public static void Tap(object form, string grid, int column, int row)
+        {
+            var view = Get<DataGridView>(form, grid);
+            view.CurrentCell = view.Rows[row].Cells[column];
+            foreach (var raise in new[] { "OnCellClick", "OnCellContentClick" })
+            {
+                Call(view, raise, new DataGridViewCellEventArgs(column, row));
+            }
+        }
+
+        /// <summary>Lets the window run until the condition holds (10 s at most).</summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Xunit.Assert.True(done());
         }
 
         public void Dispose()

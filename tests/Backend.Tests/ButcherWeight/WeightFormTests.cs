@@ -82,16 +82,6 @@ namespace Backend.Tests.ButcherWeight
             form.Dispose();
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
-
         [Fact]
         public void Scale_ShowsTheIndicatorsWeight_ReadAsGrossThenTare()
         {
@@ -106,10 +96,10 @@ namespace Backend.Tests.ButcherWeight
             new Thread(() => FormDriver.Call(_form, "OutQuery")) { IsBackground = true }.Start();
 
             frames.Enqueue("\x02,0   5000     0\r");
-            WaitFor(() => label.Text == "50.00");
+            FormDriver.WaitFor(() => label.Text == "50.00");
             FormDriver.Click(_form, "readMaoBtn_Click");
             frames.Enqueue("\x02,0    600     0\r");
-            WaitFor(() => label.Text == "6.00");
+            FormDriver.WaitFor(() => label.Text == "6.00");
             FormDriver.Click(_form, "readPiBtn_Click");
             FormDriver.Set(_form, "_mainProcessIsRun", false);
 
@@ -273,12 +263,7 @@ namespace Backend.Tests.ButcherWeight
                 session.Commit();
             }
 
-            var until = DateTime.Now.AddSeconds(10);
-            while ((bill.B3ID == null || bill.Details[0].Number != 12) && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(100);
-            }
+            FormDriver.WaitFor(() => bill.B3ID != null && bill.Details[0].Number == 12);
 
             Assert.Equal(9001, bill.B3ID);
             Assert.Equal(12, bill.Details[0].Number);

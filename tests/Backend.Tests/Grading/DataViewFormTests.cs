@@ -25,7 +25,7 @@ namespace Backend.Tests.Grading
             LocalGradeAndWeightBL.Insert(_record);
             _form = Grading.Open<DataViewForm>(_date);
             FormDriver.Click(_form, "syncBtn_Click");
-            Grading.WaitFor(() => FormDriver.Get<DataGridView>(_form, "historyGrid").RowCount == 2);
+            FormDriver.WaitFor(() => FormDriver.Get<DataGridView>(_form, "historyGrid").RowCount == 2);
         }
 
         public void Dispose()

@@ -30,7 +30,7 @@ namespace Backend.Tests.Grading
         public void Dispose()
         {
             // The last uploads end first: the next test writes to the server's database.
-            Grading.WaitFor(() => !Grading.Unsent());
+            FormDriver.WaitFor(() => !Grading.Unsent());
             _form.Close();
             _driver.Dispose();
         }
@@ -41,7 +41,7 @@ namespace Backend.Tests.Grading
         private GradeAndWeight_Detail[] SyncAndWeigh(params decimal[] weights)
         {
             FormDriver.Click(_form, "syncBtn_Click");
-            Grading.WaitFor(() => FormDriver.Get<DataGridView>(_form, "tangGridView").RowCount == 2);
+            FormDriver.WaitFor(() => FormDriver.Get<DataGridView>(_form, "tangGridView").RowCount == 2);
             return weights.Select(x =>
             {
                 FormDriver.Call(_form, "AddWeightDetail", x);
@@ -78,7 +78,7 @@ namespace Backend.Tests.Grading
             FormDriver.Click(_form, "syncBtn_Click");
 
             var tang = FormDriver.Get<DataGridView>(_form, "tangGridView");
-            Grading.WaitFor(() => tang.RowCount == 2 && FormDriver.Get<DataGridView>(_form, "historyGrid").RowCount == 2);
+            FormDriver.WaitFor(() => tang.RowCount == 2 && FormDriver.Get<DataGridView>(_form, "historyGrid").RowCount == 2);
             Assert.Equal(new[] { "1:10:1", "2:20:0" }, tang.Rows.Cast<DataGridViewRow>().Select(x => (GradeAndWeight)x.DataBoundItem).Select(x => x.Order + ":" + x.Number + ":" + x.Already));
             Assert.Equal(new decimal?[] { 90m, 80m }, FormDriver.Get<DataGridView>(_form, "historyGrid").Rows.Cast<DataGridViewRow>().Select(x => ((GradeAndWeight_Detail)x.DataBoundItem).Weight));
         }
@@ -124,7 +124,7 @@ namespace Backend.Tests.Grading
                 scale(Grading.Ind560(weight));
             }
             var shown = FormDriver.Get<Label>(_form, "lblChengZhong");
-            Grading.WaitFor(() => Details.Count == 2 && shown.Text == "0.00");
+            FormDriver.WaitFor(() => Details.Count == 2 && shown.Text == "0.00");
             GradeContext.Config.WeightType = 1;
             GradeContext.Config.MinWeight = 10;
             GradeContext.Config.MaxWeight = 300;
@@ -133,7 +133,7 @@ namespace Backend.Tests.Grading
             {
                 scale(Grading.Ind560(weight));
             }
-            Grading.WaitFor(() => Details.Count == 3);
+            FormDriver.WaitFor(() => Details.Count == 3);
             FormDriver.Click(_form, "btnStopWeight_Click");
 
             Assert.Equal(new decimal?[] { 69.7m, 60.5m, 50m }, Details.Select(x => x.Weight));
@@ -190,7 +190,7 @@ namespace Backend.Tests.Grading
             FormDriver.Click(_form, "discontBtn_Click");
 
             Assert.Equal(2.5m, _form.Button("discontPanel", "扣B").Tag);
-            Grading.WaitFor(() => !File.Exists(Path.Combine(GradeFrom.DATA_PATH, "DiscontsChanged.txt")));
+            FormDriver.WaitFor(() => !File.Exists(Path.Combine(GradeFrom.DATA_PATH, "DiscontsChanged.txt")));
             Assert.Equal(2.5m, TestServer.Main.List<ServerBO.BodyDiscontItem>().Single(x => x.Name == "扣B").Discont);
         }
 
@@ -204,8 +204,8 @@ namespace Backend.Tests.Grading
             _form.Tap("historyGrid", 4, 2);
             FormDriver.Click(_form, "dropPigBtn_Click");
             _form.Tap("historyGrid", 4, 1);
-            _driver.Dispose();
-            Grading.Answer(DialogResult.OK, () => FormDriver.Click(_form, "btnDeleteSelected_Click"));
+            FormDriver.Click(_form, "btnDeleteSelected_Click");
+            Assert.Contains("确定删除选中的称重记录？", _driver.Messages);
             _form.Button("ttPanel", "G烫一").PerformClick();
             FormDriver.Get<CheckBox>(_form, "isPrintCheckBox").Checked = true;
             _form.Tap("historyGrid", 4, 1);
@@ -218,7 +218,7 @@ namespace Backend.Tests.Grading
             Assert.Equal("G烫一", Grading.Local(records[0].SID).Livestock_Name);
             Assert.Contains("'N', \"A26091201" + DateTime.Today.ToString("yyyyMMdd") + "000001\")", Grading.PrinterLog());
             var tang = FormDriver.Get<DataGridView>(_form, "tangGridView");
-            Grading.WaitFor(() => tang.Rows.Cast<DataGridViewRow>().Any(x => ((GradeAndWeight)x.DataBoundItem).Order == 1 && ((GradeAndWeight)x.DataBoundItem).Finish)
+            FormDriver.WaitFor(() => tang.Rows.Cast<DataGridViewRow>().Any(x => ((GradeAndWeight)x.DataBoundItem).Order == 1 && ((GradeAndWeight)x.DataBoundItem).Finish)
                 && TestServer.Main.List<ServerBO.GradeFinish>().Any(x => x.Date == _date && x.Order == 1 && x.Technics == 0));
         }
 
@@ -237,7 +237,7 @@ namespace Backend.Tests.Grading
             FormDriver.Click(_form, "dataConfirmBtn_Click");
 
             Assert.Equal(2, rows);
-            Grading.WaitFor(() => TestServer.Main.List<ServerBO.GradeAndWeight_Detail>().Count(x => x.Date == _date && x.Livestock_Name == "G烫一" && x.Weight == 80m) == 1
+            FormDriver.WaitFor(() => TestServer.Main.List<ServerBO.GradeAndWeight_Detail>().Count(x => x.Date == _date && x.Livestock_Name == "G烫一" && x.Weight == 80m) == 1
                 && LocalGradeAndWeightBL.GetDetails(_date, 9).All(x => x.Service_ID != null && !x.WillBeUpdated));
         }
     }

@@ -64,43 +64,9 @@ namespace Backend.Tests.Grading
             return FormDriver.Get<Control>(form, panel).Controls.OfType<Button>().Single(x => x.Text == text);
         }
 
-        /// <summary>A tap on a grid cell: CellClick, then CellContentClick, as the grid raises them.</summary>
         public static void Tap(this Form form, string grid, int column, int row)
         {
-            var view = FormDriver.Get<DataGridView>(form, grid);
-            view.CurrentCell = view.Rows[row].Cells[column];
-            foreach (var raise in new[] { "OnCellClick", "OnCellContentClick" })
-            {
-                FormDriver.Call(view, raise, new DataGridViewCellEventArgs(column, row));
-            }
-        }
-
-        /// <summary>Lets the window run until the condition holds (10 s at most).</summary>
-        public static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
-        }
-
-        /// <summary>Runs the action, answering the message box it shows with the result.</summary>
-        public static void Answer(DialogResult result, Action action)
-        {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
-                    {
-                        box.DialogResult = result;
-                    }
-                };
-                timer.Start();
-                action();
-            }
+            FormDriver.Tap(form, grid, column, row);
         }
 
         /// <summary>The record as the offline database has it.</summary>

@@ -115,20 +115,7 @@ namespace Backend.Tests.Quality
         /// <summary>A tap on a grid cell: CellClick, then CellContentClick, as the grid raises them.</summary>
         public void Tap(string grid, string column, int row)
         {
-            var view = Get<DataGridView>(grid);
-            var args = new DataGridViewCellEventArgs(view.Columns[column].Index, row);
-            view.CurrentCell = view.Rows[row].Cells[args.ColumnIndex];
-            foreach (var raise in new[] { "OnCellClick", "OnCellContentClick" })
-            {
-                try
-                {
-                    typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { args });
-                }
-                catch (TargetInvocationException ex)
-                {
-                    throw ex.InnerException;
-                }
-            }
+            FormDriver.Tap(Form, grid, Get<DataGridView>(grid).Columns[column].Index, row);
         }
 
         public void Press(string panel, params string[] keys)
@@ -150,28 +137,11 @@ namespace Backend.Tests.Quality
         /// </summary>
         public static List<string> Answering(Action action, Action<Form> dialog = null)
         {
-            var texts = new List<string>();
-            var answered = new HashSet<Form>();
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            using (var driver = new FormDriver { OnDialog = dialog })
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.Modal && answered.Add(x)).ToList())
-                    {
-                        var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text == null)
-                        {
-                            dialog(form);
-                            continue;
-                        }
-                        texts.Add((string)text.GetValue(form));
-                        form.Close();
-                    }
-                };
-                timer.Start();
                 action();
+                return driver.Messages;
             }
-            return texts;
         }
 
         public void Dispose()

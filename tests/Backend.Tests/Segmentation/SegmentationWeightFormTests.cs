@@ -202,14 +202,14 @@ namespace Backend.Tests.Segmentation
                 form.Online();
                 form.Press("btnStart");
                 var record = form.Weigh("删除类", "后排", "4.00");
-                Station.WaitFor(() => OnServer(record.BarCode) != null);
+                FormDriver.WaitFor(() => OnServer(record.BarCode) != null);
                 var grid = form.Get<UDataGridView>("uDataGridView1");
                 grid.CurrentCell = grid.Rows[0].Cells[0];
 
                 Assert.Equal("删除无法恢复，确定删除?", Station.Message(() => form.Press("btnDelete")));
 
                 Assert.Equal(0, grid.Rows.Count);
-                Station.WaitFor(() => OnServer(record.BarCode) == null);
+                FormDriver.WaitFor(() => OnServer(record.BarCode) == null);
                 form.Close();
             }
             Assert.Empty(Station.Local());
@@ -225,10 +225,10 @@ namespace Backend.Tests.Segmentation
                 Assert.False(SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed());
 
                 form.Online();
-                Station.WaitFor(() => OnServer(record.BarCode) != null);
+                FormDriver.WaitFor(() => OnServer(record.BarCode) != null);
                 Assert.Equal(6.5m, OnServer(record.BarCode).Weight);
                 form.Press("btnEnd");
-                Station.WaitFor(() => OnServer(record.BarCode).CardBarCode.StartsWith("fgend71"));
+                FormDriver.WaitFor(() => OnServer(record.BarCode).CardBarCode.StartsWith("fgend71"));
 
                 Assert.True(SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed());
                 form.Close();
@@ -251,7 +251,7 @@ namespace Backend.Tests.Segmentation
                 // Not marked online, the station keeps this piece; the progress is the server's 12.5 kg.
                 Assert.Equal(("150", "30"), (form.Get<Label>("lblPlanWeight").Text, form.Get<Label>("lblPlanNumber").Text));
 
-                Station.WaitFor(() => form.Get<Label>("lblNumber").Text == "1");
+                FormDriver.WaitFor(() => form.Get<Label>("lblNumber").Text == "1");
 
                 Assert.Equal(("12.5", "137.5", "29"), (form.Get<Label>("lblWeight").Text, form.Get<Label>("lblLeftWeight").Text, form.Get<Label>("lblLeftNumber").Text));
                 form.Close();

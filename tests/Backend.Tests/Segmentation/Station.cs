@@ -89,35 +89,12 @@ namespace Backend.Tests.Segmentation
         }
 
         /// <summary>
-        /// Waits, letting the window run, until the condition holds.
-        /// </summary>
-        public static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(condition());
-        }
-
-        /// <summary>
-        /// Runs the action; the modal window it opens (a dialog or a message box) is given to answer.
+        /// Runs the action; the modal window it opens (a dialog) is given to answer.
         /// </summary>
         public static void Modal(Action action, Action<Form> answer)
         {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (new FormDriver { OnDialog = answer })
             {
-                timer.Tick += (s, e) =>
-                {
-                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.Visible);
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        answer(dialog);
-                    }
-                };
-                timer.Start();
                 action();
             }
         }
@@ -127,13 +104,11 @@ namespace Backend.Tests.Segmentation
         /// </summary>
         public static string Message(Action action, DialogResult result = DialogResult.OK)
         {
-            string text = null;
-            Modal(action, box =>
+            using (var driver = new FormDriver { Answer = result })
             {
-                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                box.DialogResult = result;
-            });
-            return text;
+                action();
+                return driver.Messages.Single();
+            }
         }
 
         /// <summary>
