@@ -20,7 +20,7 @@ namespace QUASALIA.B3Frameworks.Utils
             }
         }
 
-        public static void EExecute(this DQUpdateDom dom)
+        public static void EExecute(this DQStatement dom)
         {
             using (var session = Dmo.NewSession())
             {

@@ -20,10 +20,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
     {
         private static List<T> DayList<T>(IDmoSession session, DateTime date)
         {
-            var query = new DmoQuery(typeof(T));
-            query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("Date", date.Date));
-            query.Where.Conditions.Add(DQCondition.LessThan("Date", date.Date.AddDays(1)));
-            return session.ExecuteList(query).Cast<T>().ToList();
+            return WeightBillRpc.DayListOf<T>(session, "Date", date);
         }
 
         /// <summary>

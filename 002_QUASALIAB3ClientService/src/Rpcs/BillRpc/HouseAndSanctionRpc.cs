@@ -22,13 +22,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
         /// </summary>
         internal static List<WeightBill> BillsOf(IDmoSession session, DateTime date, params IDQCondition[] conditions)
         {
-            var query = new DmoQuery(typeof(WeightBill));
-            query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("WeighTime", date.Date));
-            query.Where.Conditions.Add(DQCondition.LessThan("WeighTime", date.Date.AddDays(1)));
-            query.Where.Conditions.Add(DQCondition.EQ("DeleteState", false));
-            query.Where.Conditions.AddRange(conditions);
-            query.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", false));
-            return session.ExecuteList(query).Cast<WeightBill>().ToList();
+            return WeightBillRpc.DayListOf<WeightBill>(session, "WeighTime", date, conditions.Concat(new[] { DQCondition.EQ("DeleteState", false) }).ToArray());
         }
 
         /// <summary>

@@ -19,10 +19,15 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
     {
         private static List<OrderDetail> OrdersOf(IDmoSession session, DateTime date)
         {
-            var query = new DmoQuery(typeof(OrderDetail));
-            query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("Date", date.Date));
-            query.Where.Conditions.Add(DQCondition.LessThan("Date", date.Date.AddDays(1)));
-            return session.ExecuteList(query).Cast<OrderDetail>().ToList();
+            return WeightBillRpc.DayListOf<OrderDetail>(session, "Date", date);
+        }
+
+        /// <summary>
+        /// 剩余: the bill's head less what its order rows hold and its emergency records took.
+        /// </summary>
+        private static int LastNumber(WeightBill bill, IEnumerable<OrderDetail> orders, IEnumerable<HurryRecord> hurries)
+        {
+            return (bill.Number ?? 0) - orders.Where(x => x.WeightBill_ID == bill.ID).Sum(x => x.PlanNumber) - hurries.Where(x => x.WeightBill_ID == bill.ID).Sum(x => x.HurryNumber);
         }
 
         private static OrderDetail Load(IDmoSession session, long id)
@@ -49,13 +54,9 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
 
         private static int Remove(Type type, long id)
         {
-            using (var session = Dmo.NewSession())
-            {
-                var dom = new DQDeleteDom(type);
-                dom.Where.Conditions.Add(DQCondition.EQ("ID", id));
-                session.ExecuteNonQuery(dom);
-                session.Commit();
-            }
+            var dom = new DQDeleteDom(type);
+            dom.Where.Conditions.Add(DQCondition.EQ("ID", id));
+            dom.EExecute();
             return 1;
         }
 
@@ -72,12 +73,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                 var ids = bills.Select(x => x.ID).ToList();
                 var orders = WeightBillRpc.ListOf<OrderDetail>(session, "WeightBill_ID", ids);
                 var hurries = WeightBillRpc.ListOf<HurryRecord>(session, "WeightBill_ID", ids);
-                return JsonConvert.SerializeObject(bills.Select(x =>
-                {
-                    var already = orders.Where(o => o.WeightBill_ID == x.ID).Sum(o => o.PlanNumber);
-                    var last = (x.Number ?? 0) - already - hurries.Where(h => h.WeightBill_ID == x.ID).Sum(h => h.HurryNumber);
-                    return new { WeightBill_ID = x.ID, x.Show, x.B3ID, x.Supplier_Name, x.HouseNames, x.Number, AlreadyNumber = already, LastNumber = last, x.WeighTime };
-                }));
+                return JsonConvert.SerializeObject(bills.Select(x => new { WeightBill_ID = x.ID, x.Show, x.B3ID, x.Supplier_Name, x.HouseNames, x.Number, AlreadyNumber = orders.Where(o => o.WeightBill_ID == x.ID).Sum(o => o.PlanNumber), LastNumber = LastNumber(x, orders, hurries), x.WeighTime }));
             }
         }
 
@@ -141,8 +137,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             {
                 var ids = new[] { weightBillId };
                 var bill = (WeightBill)session.Load(new DmoIdentity(typeof(WeightBill), weightBillId));
-                var planned = WeightBillRpc.ListOf<OrderDetail>(session, "WeightBill_ID", ids).Where(x => x.ID != excludeId).Sum(x => x.PlanNumber);
-                return (bill.Number ?? 0) - planned - WeightBillRpc.ListOf<HurryRecord>(session, "WeightBill_ID", ids).Sum(x => x.HurryNumber);
+                return LastNumber(bill, WeightBillRpc.ListOf<OrderDetail>(session, "WeightBill_ID", ids).Where(x => x.ID != excludeId), WeightBillRpc.ListOf<HurryRecord>(session, "WeightBill_ID", ids));
             });
         }
 

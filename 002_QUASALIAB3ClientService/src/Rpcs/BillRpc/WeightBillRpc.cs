@@ -26,6 +26,19 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
         }
 
         /// <summary>
+        /// The rows whose date field falls on the date, meeting the conditions given, in ID order.
+        /// </summary>
+        internal static List<T> DayListOf<T>(IDmoSession session, string field, DateTime date, params IDQCondition[] conditions)
+        {
+            var query = new DmoQuery(typeof(T));
+            query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual(field, date.Date));
+            query.Where.Conditions.Add(DQCondition.LessThan(field, date.Date.AddDays(1)));
+            query.Where.Conditions.AddRange(conditions);
+            query.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", false));
+            return session.ExecuteList(query).Cast<T>().ToList();
+        }
+
+        /// <summary>
         /// The bills not deleted, each with its Details and FarmerDetails; a car or supplier given
         /// narrows them.
         /// </summary>
