@@ -1,5 +1,5 @@
-using System;
 using BO.Utils;
+using QUASALIA.WinFormControl;
 
 namespace ButcherWeight
 {
@@ -10,45 +10,16 @@ namespace ButcherWeight
     {
         public const string ConfigFile = "ButcherWeight_Config.xml";
 
-        private static WeightSetting _config;
+        private static ScaleSetting _config;
 
-        public static WeightSetting Config
+        public static ScaleSetting Config
         {
-            get { return _config ?? (_config = XmlUtil.DeserializeFromFile<WeightSetting>(ConfigFile)); }
+            get { return _config ?? (_config = XmlUtil.DeserializeFromFile<ScaleSetting>(ConfigFile)); }
         }
 
         public static void Save()
         {
             XmlUtil.SerializerObjToFile(Config, ConfigFile);
         }
-    }
-
-    [Serializable]
-    public class WeightSetting
-    {
-        /// <summary>
-        /// 端口
-        /// </summary>
-        public string ComSet { get; set; }
-
-        /// <summary>
-        /// 波特率
-        /// </summary>
-        public int? RateSet { get; set; }
-
-        /// <summary>
-        /// 数据位
-        /// </summary>
-        public int? BitSet { get; set; }
-
-        /// <summary>
-        /// 显示格式, e.g. 0.00
-        /// </summary>
-        public string Format { get; set; }
-
-        /// <summary>
-        /// 称型号: IND560, Xk3124, Xk3190A9 or Xk3190D10
-        /// </summary>
-        public string WeightSet { get; set; }
     }
 }

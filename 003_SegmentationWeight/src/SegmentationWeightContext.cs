@@ -1,4 +1,5 @@
 using BO.Utils;
+using QUASALIA.WinFormControl;
 
 namespace SegmentationWeight
 {
@@ -23,33 +24,8 @@ namespace SegmentationWeight
         }
     }
 
-    public class SegmentationWeightConfig
+    public class SegmentationWeightConfig : ScaleSetting
     {
-        /// <summary>
-        /// 端口
-        /// </summary>
-        public string ComSet { get; set; }
-
-        /// <summary>
-        /// 波特率
-        /// </summary>
-        public int? RateSet { get; set; }
-
-        /// <summary>
-        /// 数据位
-        /// </summary>
-        public int? BitSet { get; set; }
-
-        /// <summary>
-        /// 显示格式, e.g. "0.00"
-        /// </summary>
-        public string Format { get; set; }
-
-        /// <summary>
-        /// 称型号: IND560, IND231, Xk3124, Xk3190A9 or Xk3190D10
-        /// </summary>
-        public string WeightSet { get; set; }
-
         /// <summary>
         /// 称重方式: 0 shows each reading, 1 also gathers the readings in MinWeight..MaxWeight
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using BO.Utils;
+using QUASALIA.WinFormControl;
 
 namespace WeighAndGrading
 {
@@ -25,33 +26,8 @@ namespace WeighAndGrading
     }
 
     [Serializable]
-    public class GradeSetting
+    public class GradeSetting : ScaleSetting
     {
-        /// <summary>
-        /// 端口
-        /// </summary>
-        public string ComSet { get; set; }
-
-        /// <summary>
-        /// 波特率
-        /// </summary>
-        public int? RateSet { get; set; }
-
-        /// <summary>
-        /// 数据位
-        /// </summary>
-        public int? BitSet { get; set; }
-
-        /// <summary>
-        /// 显示格式, e.g. 0.00
-        /// </summary>
-        public string Format { get; set; }
-
-        /// <summary>
-        /// 称型号: IND560, Xk3124, Xk3190A9 or Xk3190D10
-        /// </summary>
-        public string WeightSet { get; set; }
-
         /// <summary>
         /// 称重方式: 0 records every reading at once; otherwise the steady value of each carcass,
         /// read between MinWeight and MaxWeight.
