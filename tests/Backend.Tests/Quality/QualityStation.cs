@@ -86,30 +86,23 @@ namespace Backend.Tests.Quality
         /// <summary>A click on a button, shown or not; what its handler throws comes out as it is.</summary>
         public static void Click(Control button)
         {
-            try
-            {
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
+            FormDriver.Call(button, "OnClick", EventArgs.Empty);
         }
 
         public T Get<T>(string name)
         {
-            return (T)typeof(QualityOrderForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return FormDriver.Get<T>(Form, name);
         }
 
         public void Set(string name, object value)
         {
-            typeof(QualityOrderForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+            FormDriver.Set(Form, name, value);
         }
 
         /// <summary>A private method of the form, as its refresh threads call them.</summary>
         public void Call(string name)
         {
-            typeof(QualityOrderForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[0]);
+            FormDriver.Call(Form, name);
         }
 
         /// <summary>A tap on a grid cell: CellClick, then CellContentClick, as the grid raises them.</summary>

@@ -43,12 +43,12 @@ namespace Backend.Tests.Segmentation
         /// </summary>
         public static void Online(this Form form)
         {
-            form.GetType().GetField("laseConnection", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+            FormDriver.Set(form, "laseConnection", true);
         }
 
         public static T Get<T>(this Form form, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return FormDriver.Get<T>(form, name);
         }
 
         public static void Press(this Form form, string button)
