@@ -5,7 +5,8 @@ using BO.Utils;
 namespace Backend.Tests
 {
     /// <summary>
-    /// A station's settings for a test: the main test server and a fresh offline database.
+    /// A station's settings for a test: the main test server, a fresh offline database and a
+    /// fresh working folder beside it, where the station's files and the printer log go.
     /// </summary>
     public static class TestStation
     {
@@ -16,7 +17,14 @@ namespace Backend.Tests
             Directory.CreateDirectory(folder);
             ButcherAppContext.Context.UrlConfig.ServerUrl = server.Url;
             ButcherAppContext.Context.UrlConfig.OfflineSqlConnection = "Data Source=" + Path.Combine(folder, "offline.db");
+            Environment.CurrentDirectory = folder;
+            Environment.SetEnvironmentVariable("WINPPLB_LOG", Path.GetFullPath("Winpplb.log"));
             return server;
+        }
+
+        public static string PrinterLog()
+        {
+            return File.Exists("Winpplb.log") ? File.ReadAllText("Winpplb.log") : "";
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Backend.Tests.Grading
 
             _form.Button("ttPanel", "G烫二").PerformClick();
 
-            Assert.Contains("'N', \"WF" + DateTime.Today.ToString("yyyyMMdd") + "000002\")", Grading.PrinterLog());
+            Assert.Contains("'N', \"WF" + DateTime.Today.ToString("yyyyMMdd") + "000002\")", TestStation.PrinterLog());
             Assert.Null(Grading.Local(_record.SID).Livestock_Name);
             Assert.Equal(2, LocalGradeAndWeightBL.GetDetails(_date, 9).Count);
         }

@@ -152,8 +152,8 @@ namespace Backend.Tests.Grading
 
             Assert.Equal(new[] { "G烫一:2:烫褪", "G烫二:2:烫褪" }, records.Select(x => Grading.Local(x.SID)).Select(x => x.Livestock_Name + ":" + x.Order + ":" + x.Technics_Name));
             var code = "A26091201" + DateTime.Today.ToString("yyyyMMdd");
-            Assert.Contains("'N', \"" + code + "000001\")", Grading.PrinterLog());
-            Assert.Contains("?code=" + code + "000002\")", Grading.PrinterLog());
+            Assert.Contains("'N', \"" + code + "000001\")", TestStation.PrinterLog());
+            Assert.Contains("?code=" + code + "000002\")", TestStation.PrinterLog());
             Assert.Equal("2", FormDriver.Get<Label>(_form, "alreadyLabel").Text);
         }
 
@@ -216,7 +216,7 @@ namespace Backend.Tests.Grading
             Assert.True(Grading.Local(records[1].SID).IsDeleted);
             Assert.DoesNotContain(Details, x => x.SID == records[1].SID);
             Assert.Equal("G烫一", Grading.Local(records[0].SID).Livestock_Name);
-            Assert.Contains("'N', \"A26091201" + DateTime.Today.ToString("yyyyMMdd") + "000001\")", Grading.PrinterLog());
+            Assert.Contains("'N', \"A26091201" + DateTime.Today.ToString("yyyyMMdd") + "000001\")", TestStation.PrinterLog());
             var tang = FormDriver.Get<DataGridView>(_form, "tangGridView");
             FormDriver.WaitFor(() => tang.Rows.Cast<DataGridViewRow>().Any(x => ((GradeAndWeight)x.DataBoundItem).Order == 1 && ((GradeAndWeight)x.DataBoundItem).Finish)
                 && TestServer.Main.List<ServerBO.GradeFinish>().Any(x => x.Date == _date && x.Order == 1 && x.Technics == 0));

@@ -36,8 +36,6 @@ namespace Backend.Tests.Grading
         public static DateTime Start()
         {
             TestStation.Start();
-            Environment.CurrentDirectory = Path.GetDirectoryName(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection.Substring("Data Source=".Length));
-            Environment.SetEnvironmentVariable("WINPPLB_LOG", Path.GetFullPath("Winpplb.log"));
             ButcherAppContext.Context.UserConfig.Connection = true;
             typeof(GradeContext).GetField("_config", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             _ = _base.Value;
@@ -79,15 +77,10 @@ namespace Backend.Tests.Grading
         public static bool Unsent()
         {
             var connection = ButcherAppContext.Context.UrlConfig.OfflineSqlConnection;
-            BO.Utils.BillRpc.LocalGradeAndWeightBL.GetDetails(DateTime.Today, 0); // makes the tables, if no one has
             return TestServer.Main.List<BO.BO.Bill.GradeAndWeight_Detail>(connection).Any(x => x.Service_ID == null || x.WillBeUpdated)
                 || TestServer.Main.List<BO.BO.Bill.GradeAndWeight>(connection).Any();
         }
 
-        public static string PrinterLog()
-        {
-            return File.Exists("Winpplb.log") ? File.ReadAllText("Winpplb.log") : "";
-        }
 
         [DllImport("libc")]
         private static extern int posix_openpt(int flags);

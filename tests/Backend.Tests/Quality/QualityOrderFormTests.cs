@@ -251,8 +251,6 @@ namespace Backend.Tests.Quality
         {
             var date = NewDate();
             Weigh(date, "急宰", 25);
-            var log = Path.Combine(Path.GetTempPath(), "Winpplb-" + Guid.NewGuid() + ".log");
-            Environment.SetEnvironmentVariable("WINPPLB_LOG", log);
             using (var station = new QualityStation())
             {
                 station.Get<UDatePicker>("butcherDateInput").Date = date;
@@ -263,8 +261,7 @@ namespace Backend.Tests.Quality
                 Assert.Equal(new[] { "打印成功" }, Answering(() => station.Tap("orderGrid3", "dataGridViewButtonColumn1", 0)));
                 Assert.Equal(3, station.Rows<SelectHurryList>("orderGrid3").Single().HurryNumber);
             }
-            Assert.Contains("\"急宰头数：3/25\"", File.ReadAllText(log));
-            File.Delete(log);
+            Assert.Contains("\"急宰头数：3/25\"", TestStation.PrinterLog());
         }
 
         [Fact]

@@ -150,8 +150,8 @@ namespace Backend.Tests.Segmentation
             var record = Station.Local().Single();
             Assert.Equal("A26091201" + DateTime.Today.ToString("yyyyMMdd") + "41" + "00001", record.BarCode);
             Assert.Equal(("里脊", 12.34m), (record.Goods_Name, record.Weight));
-            Assert.Contains("\"产品重量：12.34\"", Station.PrinterLog());
-            Assert.Contains("'N', \"" + DateTime.Today.ToString("yyyyMMdd") + "4100001\")", Station.PrinterLog());
+            Assert.Contains("\"产品重量：12.34\"", TestStation.PrinterLog());
+            Assert.Contains("'N', \"" + DateTime.Today.ToString("yyyyMMdd") + "4100001\")", TestStation.PrinterLog());
         }
 
         [Fact]
@@ -185,7 +185,7 @@ namespace Backend.Tests.Segmentation
                 form.Press("btnEnd");
                 form.Close();
             }
-            var log = Station.PrinterLog();
+            var log = TestStation.PrinterLog();
             Assert.Equal(2, Regex.Matches(log, "产品重量：2.5\"").Count);
             Assert.Contains("\"总重量：3.75\"", log);
             Assert.Contains("\"总数量：2\"", log);

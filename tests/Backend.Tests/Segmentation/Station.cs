@@ -23,8 +23,6 @@ namespace Backend.Tests.Segmentation
         public static TestServer Start()
         {
             var server = TestStation.Start();
-            Environment.CurrentDirectory = Path.GetDirectoryName(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection.Substring("Data Source=".Length));
-            Environment.SetEnvironmentVariable("WINPPLB_LOG", Path.GetFullPath("Winpplb.log"));
             typeof(SegmentationWeightContext).GetField("_config", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return server;
         }
@@ -81,11 +79,6 @@ namespace Backend.Tests.Segmentation
         public static SegmentationWeightRecord[] Local()
         {
             return TestServer.Main.List<SegmentationWeightRecord>(ButcherAppContext.Context.UrlConfig.OfflineSqlConnection).ToArray();
-        }
-
-        public static string PrinterLog()
-        {
-            return File.ReadAllText("Winpplb.log");
         }
 
         /// <summary>
