@@ -1,7 +1,8 @@
 // Stand-in for the Forks object store, doing the real work on SQLite (Mono.Data.Sqlite):
 // one table per class (MapToTable name, else the class name), one column per public read/write
 // property of a simple type, created on first use; an Identity KeyField is an autoincrement key
-// that Insert writes back. A session is a transaction: disposing it without Commit rolls back.
+// that Insert writes back. A session is a transaction: disposing it without Commit rolls back,
+// but for the tables it made, which last.
 // The database is the setting "DmoConnection" of the process, or Dmo.ConnectionString.
 using System;
 using System.Collections;
@@ -118,8 +119,8 @@ namespace Forks.EnterpriseServices.DomainObjects2
             return "INTEGER";
         }
 
-        /// <summary>Creates the table when it is missing, and adds the columns it lacks.</summary>
-        public void Ensure(SqliteConnection connection, SqliteTransaction transaction)
+        /// <summary>Creates the table when it is missing, and adds the columns it lacks; true when it did.</summary>
+        public bool Ensure(SqliteConnection connection, SqliteTransaction transaction)
         {
             var existing = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             using (var cmd = new SqliteCommand("PRAGMA table_info([" + Table + "])", connection, transaction))
@@ -137,6 +138,7 @@ namespace Forks.EnterpriseServices.DomainObjects2
             if (text.Length > 0)
                 using (var cmd = new SqliteCommand(text, connection, transaction))
                     cmd.ExecuteNonQuery();
+            return text.Length > 0;
         }
 
         private static string Default(PropertyInfo p)
@@ -212,6 +214,7 @@ namespace Forks.EnterpriseServices.DomainObjects2
         private SqliteConnection _connection;
         private SqliteTransaction _transaction;
         private readonly HashSet<TableMap> _ensured = new HashSet<TableMap>();
+        private readonly List<TableMap> _made = new List<TableMap>();
         [ThreadStatic]
         private static int _depth;
 
@@ -249,8 +252,8 @@ namespace Forks.EnterpriseServices.DomainObjects2
         {
             var map = TableMap.Of(type);
             foreach (var table in map.Referenced().Concat(new[] { map }))
-                if (_ensured.Add(table))
-                    table.Ensure(_connection, _transaction);
+                if (_ensured.Add(table) && table.Ensure(_connection, _transaction))
+                    _made.Add(table);
             return map;
         }
 
@@ -345,7 +348,12 @@ namespace Forks.EnterpriseServices.DomainObjects2
             if (_connection == null)
                 return;
             if (_transaction != null)
+            {
                 _transaction.Rollback();
+                // The tables this session made are made again outside it, so they last.
+                foreach (var table in _made)
+                    table.Ensure(_connection, null);
+            }
             _transaction = null;
             _connection.Dispose();
             _connection = null;

@@ -53,9 +53,9 @@ namespace RpcHost
         private static void Answer(HttpListenerContext context)
         {
             object reply;
+            MethodInfo method = null;
             try
             {
-                MethodInfo method;
                 if (!_methods.TryGetValue(context.Request.Url.AbsolutePath, out method))
                     throw new Exception("No such method: " + context.Request.Url.AbsolutePath);
                 string body;
@@ -69,7 +69,11 @@ namespace RpcHost
             catch (Exception ex)
             {
                 var error = ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                Console.Error.WriteLine(context.Request.Url.AbsolutePath + ": " + error);
+                // A path with no method gets one line, the stations' connection test ("/") none.
+                if (method != null)
+                    Console.Error.WriteLine(context.Request.Url.AbsolutePath + ": " + error);
+                else if (context.Request.Url.AbsolutePath != "/")
+                    Console.Error.WriteLine(error.Message);
                 reply = new { error = error.Message };
             }
             var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(reply));

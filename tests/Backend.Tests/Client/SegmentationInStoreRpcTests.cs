@@ -22,6 +22,7 @@ namespace Backend.Tests.Client
         public void SyncToServer_SendsNewChangedAndDeletedLocalRows()
         {
             var rpc = SegmentationInStoreRpc.GetInstance();
+            _server.Save(new ServerRecord { BarCode = "LS-1", Weight = 9m });
             var kept = new SegmentationInStoreRecord { BarCode = "LS-1", Goods_ID = 1, Goods_Name = "前腿", Weight = 2.5m };
             var dropped = new SegmentationInStoreRecord { BarCode = "LS-2", Goods_ID = 1, Goods_Name = "前腿", Weight = 3m };
             LocalDmoSession.Insert(kept);

@@ -202,11 +202,11 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                         Exist.CardBarCode = Obj.CardBarCode;
                         Exist.CreateUserName = Obj.CreateUserName;
                         hl.Update(Exist);
+                        Obj.ID = Exist.ID;
                     }
                     hl.Commit();
                 }
-                // For an existing barcode Obj was never saved, so the ID returned is the one the
-                // client sent, not the stored entry's ID.
+                // For an existing barcode the ID returned is the stored entry's.
                 return Obj.ID;
             }
         }
