@@ -760,7 +760,7 @@ namespace ButcherWeight
 
             if (dmoList.Any(x => x.ID == Dmo.ID))
             {
-                dmoList.Remove(Dmo);
+                dmoList.Remove(dmoList.First(x => x.ID == Dmo.ID));
                 BindWeightBill();
             }
 
@@ -800,7 +800,8 @@ namespace ButcherWeight
         {
             // The row the right-click selected, which need not be the current row.
             var dmo = farmerGrid.SelectedRows[0].DataBoundItem as WeightBill_FarmerDetail;
-            _farmerDetails.Remove(dmo);
+            // A new list, which the grid binds afresh: the grid keeps its position for the old one.
+            _farmerDetails = _farmerDetails.Where(x => x != dmo).ToList();
             // Remaining farmers are renumbered 1..n so Index stays unique, which GetFromUI needs
             // for matching rows.
             for (int i = 0; i < _farmerDetails.Count; i++)

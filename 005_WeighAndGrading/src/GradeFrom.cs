@@ -481,8 +481,7 @@ namespace WeighAndGrading
                 /// </summary>
         private void RefreshDetailData()
         {
-            // Runs once per start rather than in a loop.
-            details = BO.Utils.BillRpc.LocalGradeAndWeightBL.GetDetails(this.butcherTimeInput.Date.Value, 50);
+            // Runs once per press rather than in a loop, and binds the records the queue was built from.
             Invoke(new InvokeHandler(() => { BindDetailGrid(); }));
         }
 

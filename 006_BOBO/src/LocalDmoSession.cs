@@ -51,7 +51,7 @@ namespace BO
         }
 
         /// <summary>
-        /// Marks the row deleted; SyncToServerBase deletes it on the server and then here.
+        /// Marks the row deleted; SyncToServerBase deletes it on the server and keeps it here as sent.
         /// </summary>
         public static void SaveDelete<T>(long id) where T : LocalSyncBase
         {

@@ -8,7 +8,8 @@ namespace BO
 {
     /// <summary>
     /// Sends the local rows of T to the server: new rows to Insert (keeping the server's ID),
-    /// changed rows to Update and deleted rows to Delete.
+    /// changed rows to Update and deleted rows to Delete. A deleted row stays here once its delete
+    /// is sent, with Service_ID 0, so what was given on a day can still be counted.
     /// </summary>
     public abstract class SyncToServerBase<T> where T : LocalSyncBase
     {
@@ -24,6 +25,7 @@ namespace BO
         {
             var query = new DmoQuery(typeof(T));
             query.Where.Conditions.Add(DQCondition.Or(DQCondition.IsNull(DQExpression.Field("Service_ID")), DQCondition.EQ("WillBeUpdated", true), DQCondition.EQ("WillBeDeleted", true)));
+            query.Where.Conditions.Add(DQCondition.Or(DQCondition.IsNull(DQExpression.Field("Service_ID")), DQCondition.GreaterThan("Service_ID", 0)));
             query.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", false));
             return query;
         }
@@ -54,9 +56,10 @@ namespace BO
                         {
                             RpcFacade.Call<int>(DeleteRpcUrl, row.Service_ID.Value);
                         }
-                        var delete = new DQDeleteDom(typeof(T));
-                        delete.Where.Conditions.Add(DQCondition.EQ("ID", row.ID));
-                        Execute(delete);
+                        var sent = new DQUpdateDom(typeof(T));
+                        sent.Columns.Add(new DQUpdateColumn("Service_ID", 0));
+                        sent.Where.Conditions.Add(DQCondition.EQ("ID", row.ID));
+                        Execute(sent);
                         continue;
                     }
                     var update = new DQUpdateDom(typeof(T));

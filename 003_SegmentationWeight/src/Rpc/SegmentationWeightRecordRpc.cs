@@ -51,14 +51,15 @@ namespace SegmentationWeight.Rpc
         }
 
         /// <summary>
-        /// The local rows of the day that are not deleted, oldest first.
+        /// The local rows of the day that are not deleted (or all), oldest first.
         /// </summary>
-        private static DmoQuery DayQuery(DateTime day)
+        private static DmoQuery DayQuery(DateTime day, bool deletedToo = false)
         {
             var query = new DmoQuery(typeof(SegmentationWeightRecord));
             query.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("CreateTime", day));
             query.Where.Conditions.Add(DQCondition.LessThan("CreateTime", day.AddDays(1)));
-            query.Where.Conditions.Add(DQCondition.EQ("WillBeDeleted", false));
+            if (!deletedToo)
+                query.Where.Conditions.Add(DQCondition.EQ("WillBeDeleted", false));
             query.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", false));
             return query;
         }
@@ -71,11 +72,14 @@ namespace SegmentationWeight.Rpc
             }
         }
 
+        /// <summary>
+        /// The pieces given on the day, deleted ones too (a sent delete stays in the local database).
+        /// </summary>
         public static int GetTodayTotalCount(DateTime day)
         {
             using (var session = LocalDmoSession.NewSession())
             {
-                return session.ExecuteList(DayQuery(day)).Count;
+                return session.ExecuteList(DayQuery(day, true)).Count;
             }
         }
     }

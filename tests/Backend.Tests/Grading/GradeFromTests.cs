@@ -178,6 +178,22 @@ namespace Backend.Tests.Grading
         }
 
         [Fact]
+        public void Deduction_OnAChosenRecordReadBySync_StaysWhenItIsGraded()
+        {
+            var record = SyncAndWeigh(80m)[0];
+            var deductB = _form.Button("discontPanel", "扣B");
+            FormDriver.Click(_form, "syncBtn_Click");
+            FormDriver.WaitFor(() => FormDriver.Get<DataGridView>(_form, "historyGrid").DataSource == Details);
+
+            _form.Tap("historyGrid", 8, 0);
+            deductB.PerformClick();
+            _form.Button("ttPanel", "G烫一").PerformClick();
+
+            Assert.Equal("G烫一", Grading.Local(record.SID).Livestock_Name);
+            Assert.Equal(80m - (decimal)deductB.Tag, Grading.Local(record.SID).Weight);
+        }
+
+        [Fact]
         public void DeductionItems_EditedInTheirDialog_AreShownAndUploaded()
         {
             _driver.OnDialog = dialog =>

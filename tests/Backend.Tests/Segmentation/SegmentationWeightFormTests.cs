@@ -195,13 +195,14 @@ namespace Backend.Tests.Segmentation
         }
 
         [Fact]
-        public void Delete_RemovesTheRow_AndTheNextSyncDeletesItOnTheServer()
+        public void Delete_RemovesTheRow_AndTheNextSyncDeletesItOnTheServer_ItsBarcodeIsNotGivenAgain()
         {
+            Record record;
             using (var form = Open("61", Set("删除类", 601, "后排")))
             {
                 form.Online();
                 form.Press("btnStart");
-                var record = form.Weigh("删除类", "后排", "4.00");
+                record = form.Weigh("删除类", "后排", "4.00");
                 FormDriver.WaitFor(() => OnServer(record.BarCode) != null);
                 var grid = form.Get<UDataGridView>("uDataGridView1");
                 grid.CurrentCell = grid.Rows[0].Cells[0];
@@ -212,7 +213,13 @@ namespace Backend.Tests.Segmentation
                 FormDriver.WaitFor(() => OnServer(record.BarCode) == null);
                 form.Close();
             }
-            Assert.Empty(Station.Local());
+            using (var form = Station.Open())
+            {
+                form.Get<ComboBox>("cbxWorkUnit").SelectedValue = "61";
+                form.Press("btnStart");
+                Assert.NotEqual(record.BarCode, form.Weigh("删除类", "后排", "5.00").BarCode);
+                form.Close();
+            }
         }
 
         [Fact]
