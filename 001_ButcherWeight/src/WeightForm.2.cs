@@ -70,9 +70,9 @@ namespace ButcherWeight
             {
                 if (_mainHandle == 0)
                 {
-                    // Looked up by window title once and cached; changing the form's Text after
-                    // this makes later messages miss.
-                    _mainHandle = WinApiSendMessage.FindWindow(null, Text);
+                    // This form's own window, cached; another window with the same title is not
+                    // this one.
+                    _mainHandle = Handle.ToInt32();
                 }
                 return _mainHandle;
             }
@@ -121,7 +121,8 @@ namespace ButcherWeight
                     break;
             }
 
-            // Open failures only show a message; the caller still starts the reader threads.
+            // Open failures are thrown to the user, so the caller starts no reader thread on a
+            // closed port.
             if (!weightSerialPort.IsOpen)
             {
                 try
@@ -130,11 +131,11 @@ namespace ButcherWeight
                 }
                 catch (InvalidOperationException)
                 {
-                    MessageBox.Show("指定的端口已打开");
+                    throw new Exception("指定的端口已打开");
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    MessageBox.Show("对端口的访问被拒绝");
+                    throw new Exception("对端口的访问被拒绝");
                 }
             }
         }

@@ -38,9 +38,10 @@ namespace ButcherWeight
 
         /// <summary>
         /// Bills shown in billGrid; also read by the background SyncTask thread, which walks this
-        /// list without any lock.
+        /// list and the bills' rows under _billLock, the lock the UI thread changes them under.
         /// </summary>
         private List<WeightBill> dmoList = new List<WeightBill>(); //收购项目单列表
+        private readonly object _billLock = new object();
         private WeightBill Dmo = new WeightBill(); //收购项目单
         private List<WeightBill_FarmerDetail> _farmerDetails = new List<WeightBill_FarmerDetail>();
         private List<WeightBill_Detail> _details = new List<WeightBill_Detail>();
@@ -133,25 +134,32 @@ namespace ButcherWeight
                 var isChange = false;
                 // Only bills the server has not yet numbered are sent; a bill stays in this set
                 // until B3ID comes back non-null.
-                var ids = dmoList.Where(x => !x.B3ID.HasValue).Select(x => (long?)x.ID).ToList();
+                List<long?> ids;
+                lock (_billLock)
+                {
+                    ids = dmoList.Where(x => !x.B3ID.HasValue).Select(x => (long?)x.ID).ToList();
+                }
 
                 if (ids.Any())
                 {
                     var dic = WeightBillRpc.SyncBillB3Ids(ids);
 
-                    foreach (var item in dic)
+                    lock (_billLock)
                     {
-                        var dmo = dmoList.FirstOrDefault(x => x.ID == item.Item1);
-                        if (dmo != null)
+                        foreach (var item in dic)
                         {
-                            dmo.B3ID = item.Item2;
-
-                            if (!isChange)
+                            var dmo = dmoList.FirstOrDefault(x => x.ID == item.Item1);
+                            if (dmo != null)
                             {
-                                isChange = true;
-                            }
-                        }
+                                dmo.B3ID = item.Item2;
 
+                                if (!isChange)
+                                {
+                                    isChange = true;
+                                }
+                            }
+
+                        }
                     }
                 }
                 #endregion
@@ -176,12 +184,15 @@ namespace ButcherWeight
                 #region 同步详情和养殖户
                 var details = new List<WeightBill_Detail>();
                 var fDetails = new List<WeightBill_FarmerDetail>();
-                foreach (var item in dmoList)
+                lock (_billLock)
                 {
-                    // Detail and farmer rows are collected across all bills in one batch per pass,
-                    // so each kind costs one server call rather than one per bill.
-                    details.AddRange(item.Details.Where(x => !x.B3ID.HasValue));
-                    fDetails.AddRange(item.FarmerDetails.Where(x => !x.B3ID.HasValue));
+                    foreach (var item in dmoList)
+                    {
+                        // Detail and farmer rows are collected across all bills in one batch per
+                        // pass, so each kind costs one server call rather than one per bill.
+                        details.AddRange(item.Details.Where(x => !x.B3ID.HasValue));
+                        fDetails.AddRange(item.FarmerDetails.Where(x => !x.B3ID.HasValue));
+                    }
                 }
                 if (details.Any())
                 {
@@ -227,11 +238,14 @@ namespace ButcherWeight
             // Holds only the first detail of each bill; bills without details are skipped.
             var recordIdList = new List<WeightBill_Detail>();
             #region 取每条过磅单头部的过磅明细ID
-            foreach (var dmo in dmoList)
+            lock (_billLock)
             {
-                if (dmo.Details.Any())
+                foreach (var dmo in dmoList)
                 {
-                    recordIdList.Add(dmo.Details.First());
+                    if (dmo.Details.Any())
+                    {
+                        recordIdList.Add(dmo.Details.First());
+                    }
                 }
             }
             #endregion
@@ -253,12 +267,16 @@ namespace ButcherWeight
                             isChanged = true;
                         }
                         //将修改映射到表中
-                        if (item1.WeightBill_ID == Dmo.ID)//当前编辑的过磅单
+                        // On the UI thread, which owns the grid and the bill being edited.
+                        Invoke(new InvokeHandler(() =>
                         {
-                            _details.First(x => x.ID == item1.ID).Number = item1.Number;
-                            weightGrid.DataSource = _details;
-                            weightGrid.Refresh();
-                        }
+                            if (item1.WeightBill_ID == Dmo.ID)//当前编辑的过磅单
+                            {
+                                _details.First(x => x.ID == item1.ID).Number = item1.Number;
+                                weightGrid.DataSource = _details;
+                                weightGrid.Refresh();
+                            }
+                        }));
                     }
                 }
                 return isChanged;
@@ -316,13 +334,16 @@ namespace ButcherWeight
             }
 
             GetFromUI();
-            Dmo.Details.Clear();
-            Dmo.Details.AddRange(_details.ToList());
-            Dmo.FarmerDetails.Clear();
-            Dmo.FarmerDetails.AddRange(_farmerDetails.ToList());
-            // Deleted farmer rows are appended after the live ones so the server receives both;
-            // _fDelete is cleared after the send, so they go with this bill only.
-            Dmo.FarmerDetails.AddRange(_fDelete.ToList());
+            lock (_billLock)
+            {
+                Dmo.Details.Clear();
+                Dmo.Details.AddRange(_details.ToList());
+                Dmo.FarmerDetails.Clear();
+                Dmo.FarmerDetails.AddRange(_farmerDetails.ToList());
+                // Deleted farmer rows are appended after the live ones so the server receives
+                // both; _fDelete is cleared after the send, so they go with this bill only.
+                Dmo.FarmerDetails.AddRange(_fDelete.ToList());
+            }
 
             // Captured before Send because Send may assign the new bill its ID.
             var flag = Dmo.ID == 0;
@@ -336,7 +357,10 @@ namespace ButcherWeight
             if (flag)
             {
                 // A new bill is added to the list even when Send reports failure.
-                dmoList.Add(Dmo);
+                lock (_billLock)
+                {
+                    dmoList.Add(Dmo);
+                }
             }
             BindWeightBill();
             if (success)
@@ -760,7 +784,10 @@ namespace ButcherWeight
 
             if (dmoList.Any(x => x.ID == Dmo.ID))
             {
-                dmoList.Remove(dmoList.First(x => x.ID == Dmo.ID));
+                lock (_billLock)
+                {
+                    dmoList.Remove(dmoList.First(x => x.ID == Dmo.ID));
+                }
                 BindWeightBill();
             }
 
@@ -852,10 +879,10 @@ namespace ButcherWeight
             var result = form.ShowDialog();
             if (result == DialogResult.OK)
             {
-                // After the dialog, gross and tare are rebuilt from non-deleted readings: e.g.
-                // gross 500 + 320, tare 60, gives net 760.
-                dmo.MaoWeight = weightRecord.Where(x => x.Type == "毛重" && !x.Delete).Sum(x => x.Weight);
-                dmo.PiWeight = weightRecord.Where(x => x.Type == "皮重" && !x.Delete).Sum(x => x.Weight);
+                // After the dialog, gross and tare are rebuilt from the row's non-deleted
+                // readings: e.g. gross 500 + 320, tare 60, gives net 760.
+                dmo.MaoWeight = weightRecord.Where(x => x.WeightBill_Detail_ID == dmo.ID && x.Type == "毛重" && !x.Delete).Sum(x => x.Weight);
+                dmo.PiWeight = weightRecord.Where(x => x.WeightBill_Detail_ID == dmo.ID && x.Type == "皮重" && !x.Delete).Sum(x => x.Weight);
                 dmo.Weight = (dmo.MaoWeight) - (dmo.PiWeight);
                 weightGrid.Refresh();
             }

@@ -246,6 +246,19 @@ namespace Backend.Tests.ButcherWeight
             Assert.Equal(500m, detail.Weight);
             FormDriver.Click(_form, "commitBtn_Click");
             Assert.True(_server.List<ServerBO.WeightDetail>().Single(x => x.WeightBill_ID == bill.ID && x.Type == "皮重").Delete);
+
+            // A reading on a new second row stays out of the first row, before the save and after.
+            Control<DataGridView>("weightGrid").CurrentCell = null;
+            FormDriver.Set(_form, "WeightValue", 300m);
+            FormDriver.Click(_form, "readMaoBtn_Click");
+            foreach (var save in new[] { false, true })
+            {
+                if (save)
+                    FormDriver.Click(_form, "commitBtn_Click");
+                _driver.OnDialog = dialog => dialog.Controls.OfType<Button>().Single(x => x.Text == "确定").PerformClick();
+                FormDriver.Click(_form, "viewDetailBtn_Click");
+                Assert.Equal(500m, detail.MaoWeight);
+            }
         }
 
         [Fact]

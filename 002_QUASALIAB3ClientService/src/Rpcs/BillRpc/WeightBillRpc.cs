@@ -146,6 +146,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             var records = JsonConvert.DeserializeObject<List<WeightDetail>>(recordsJson);
             bill.Number = details.Sum(x => x.Number);
             bill.Weight = details.Sum(x => x.Weight);
+            var firstNew = details.FirstOrDefault(x => x.ID == 0) ?? details.FirstOrDefault();
             using (var session = Dmo.NewSession())
             {
                 Save(session, bill, bill.ID, "B3ID", "FinishWeight", "HouseNames", "SanctionNumber", "DeleteState", "Show");
@@ -164,8 +165,9 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                     record.WeightBill_ID = bill.ID;
                     if (record.WeightBill_Detail_ID == 0)
                     {
-                        // A reading taken on a row not saved yet belongs to the bill's first row.
-                        record.WeightBill_Detail_ID = details.First().ID;
+                        // A reading taken on a row not saved yet belongs to the first row this
+                        // save adds (on a new bill, its first row).
+                        record.WeightBill_Detail_ID = firstNew.ID;
                     }
                     Save(session, record, record.ID);
                 }
