@@ -22,12 +22,12 @@ namespace QUASALIA.B3ClientService.BO
     /// 调价表体折扣率带来的折扣方案项关系表
     /// </summary>
     [Serializable]
-    [KeyField("BodyDiscontItem_ID", Forks.EnterpriseServices.DomainObjects2.KeyGenType.Identity)]
+    [KeyField("BodyDiscontItem_ID")]
     [TSingSoft.WebPluginFramework.BOClass]
     public class BodyDiscontRelate
     {
         /// <summary>
-        /// Identity key that BodyDiscontItem joins to through its own ID, so one relation row
+        /// Key set to the item's own ID, which BodyDiscontItem joins to, so one relation row
         /// belongs to one item.
         /// </summary>
         public long BodyDiscontItem_ID { get; set; }     

@@ -65,6 +65,11 @@ namespace Backend.Tests.Grading
 
             Assert.Equal(1.25m, GradeAndWeightRpc.GetBodyDiscontItem().Single(x => x.ID == item.ID).Discont);
             GradeAndWeightRpc.SaveBodyDiscontItem(new List<CTuple<long, decimal?>> { new CTuple<long, decimal?>(item.ID, item.Discont) });
+
+            // A relation row is its own item's, though an item before it has none.
+            TestServer.Main.Save(new BodyDiscontItem { Name = "扣D" });
+            var after = Grading.Deduction("扣E", 3m);
+            Assert.Equal(new decimal?[] { null, 3m }, GradeAndWeightRpc.GetBodyDiscontItem().Where(x => x.ID >= after.ID - 1).Select(x => x.Discont));
         }
     }
 }

@@ -26,11 +26,21 @@ namespace Backend.Tests.Grading
 
         private static readonly Lazy<bool> _base = new Lazy<bool>(() =>
         {
-            TestServer.Main.Save(new Livestock { Name = "G烫一", Technics = 0 }, new Livestock { Name = "G烫二", Technics = 0 }, new Livestock { Name = "G毛一", Technics = 1 },
-                new BodyDiscontItem { Name = "扣A" }, new BodyDiscontItem { Name = "扣B" }, new BodyDiscontItem { Name = "扣C" },
-                new BodyDiscontRelate { Discont = 1.5m }, new BodyDiscontRelate { Discont = 2m }, new BodyDiscontRelate { Discont = 0m });
+            TestServer.Main.Save(new Livestock { Name = "G烫一", Technics = 0 }, new Livestock { Name = "G烫二", Technics = 0 }, new Livestock { Name = "G毛一", Technics = 1 });
+            Deduction("扣A", 1.5m);
+            Deduction("扣B", 2m);
+            Deduction("扣C", 0m);
             return true;
         });
+
+        /// <summary>A deduction item with its relation row; answers the item.</summary>
+        public static BodyDiscontItem Deduction(string name, decimal? discont)
+        {
+            var item = new BodyDiscontItem { Name = name };
+            TestServer.Main.Save(item);
+            TestServer.Main.Save(new BodyDiscontRelate { BodyDiscontItem_ID = item.ID, Discont = discont });
+            return item;
+        }
 
         /// <summary>A new slaughter date whose order rows are 1 (10 head) and 2 (20 head).</summary>
         public static DateTime Start()

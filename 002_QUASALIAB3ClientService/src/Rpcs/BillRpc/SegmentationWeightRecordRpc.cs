@@ -59,10 +59,10 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                 // without a commit, and the same rows are picked up again on the next call.
                 if (id>0)
                 {
-                    // The update repeats the query's filter instead of listing the ids sent. Rows
-                    // created between the read and this update would therefore also get this
-                    // B3_ID, even though they were not in the JSON.
+                    // The update repeats the query's filter and is kept to the ids sent, so a row
+                    // created between the read and this update is left for the next call.
                     DQUpdateDom update = new DQUpdateDom(typeof(SegmentationWeightRecord));
+                    update.Where.Conditions.Add(DQCondition.InList(DQExpression.Field("ID"), records.Select(x => DQExpression.Value(x.ID)).ToArray()));
                     update.Where.Conditions.Add(DQCondition.GreaterThanOrEqual("CreateTime", date));
                     update.Where.Conditions.Add(DQCondition.LessThan("CreateTime", date.AddDays(1)));
                     update.Where.Conditions.Add(DQCondition.IsNull(DQExpression.Field("B3_ID")));

@@ -162,9 +162,12 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc.TrunksIousOutInStoreRecord_
             TrunksIousOutInStoreRecordDto dto = JsonConvert.DeserializeObject<TrunksIousOutInStoreRecordDto>(json);
             using (IDmoSessionWithTransaction session = Dmo.NewSession())
             {
-                // No null check here: when Service_ID does not match a row, the copy is made onto
-                // a null target.
+                // Returns 0 when Service_ID does not match a row.
                 var exist = session.Load(new DmoIdentity(typeof(TrunksIousOutInStoreRecord), dto.Service_ID ?? 0));
+                if (exist == null)
+                {
+                    return 0;
+                }
                 DmoUtil.CopyDmoFields(dto, exist, "ID", "B3_ID", "CreateTime");
                 session.Update(exist);
                 session.Commit();
