@@ -122,6 +122,8 @@ namespace SegmentationWeight
 
 		private int globleLiuShuiHao;
 
+		private DateTime globleLiuShuiHaoDay;
+
 		private bool _alreadyStart;
 
 		private bool _enableWeight;
@@ -272,7 +274,7 @@ namespace SegmentationWeight
 
 		/// <summary>
 		/// Polls once a second and reloads the sync-status icon from QUASALIA.WinFormControl.dll
-		/// resources on every pass.
+		/// resources on every pass; the icon it replaces is disposed.
 		/// </summary>
 		private void CheckSyncStatus()
 		{
@@ -290,13 +292,17 @@ namespace SegmentationWeight
 				{
 					BeginInvoke(new Action(delegate
 					{
+						Image old = picSyncStatus.Image;
 						picSyncStatus.Image = Image.FromStream(manifestResourceStream);
+						old?.Dispose();
 						picSyncStatus.Refresh();
 					}));
 				}
 				else
 				{
+					Image old = picSyncStatus.Image;
 					picSyncStatus.Image = Image.FromStream(manifestResourceStream);
+					old?.Dispose();
 					picSyncStatus.Refresh();
 				}
 				Thread.Sleep(1000);
@@ -353,14 +359,14 @@ namespace SegmentationWeight
 		}
 
 		/// <summary>
-		/// Every second while connected, posts SyncToServer to the UI thread, so the sync runs on
-		/// the UI thread rather than on this one.
+		/// Every second while connected and once the window exists, posts SyncToServer to the UI
+		/// thread, so the sync runs on the UI thread rather than on this one.
 		/// </summary>
 		private void SyncLocalToMiddleDb()
 		{
 			while (true)
 			{
-				if (laseConnection)
+				if (laseConnection && IsHandleCreated)
 				{
 					this.BeginInvoke(new Action(delegate
 					{
@@ -533,13 +539,17 @@ namespace SegmentationWeight
 					{
 						weightPort.Open();
 					}
+					// Thrown, as the refusal above: the scale stays off and no reader starts on a
+					// closed port.
 					catch (InvalidOperationException)
 					{
-						MessageBox.Show("指定的端口已打开");
+						_enableWeight = false;
+						throw new Exception("指定的端口已打开");
 					}
 					catch (UnauthorizedAccessException)
 					{
-						MessageBox.Show("对端口的访问被拒绝");
+						_enableWeight = false;
+						throw new Exception("对端口的访问被拒绝");
 					}
 				}
 			}
@@ -919,13 +929,15 @@ namespace SegmentationWeight
 		}
 
 		/// <summary>
-		/// On first use, the serial is seeded from today's total count, then incremented. Example:
-		/// a count of 42 yields "00043". A count of 0 is re-seeded on the next call.
+		/// On first use each day, the serial is seeded from that day's total count, then
+		/// incremented. Example: a count of 42 yields "00043". A count of 0 is re-seeded on the
+		/// next call.
 		/// </summary>
 		private string GetLiuShuiHao()
 		{
-			if (globleLiuShuiHao == 0)
+			if (globleLiuShuiHao == 0 || globleLiuShuiHaoDay != DateTime.Today)
 			{
+				globleLiuShuiHaoDay = DateTime.Today;
 				globleLiuShuiHao = SegmentationWeightRecordRpc.GetTodayTotalCount(DateTime.Today);
 			}
 			globleLiuShuiHao++;

@@ -240,6 +240,16 @@ namespace Backend.Tests.Segmentation
                 Assert.True(SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed());
                 form.Close();
             }
+
+            // Online before its window is made, the sync waits for the window.
+            using (var form = new SegmentationWeightForm())
+            {
+                form.Online();
+                System.Threading.Thread.Sleep(1500);
+                Assert.True(form.Get<System.Threading.Thread>("_tdSyncLocalToMiddleDb").IsAlive);
+                form.Show();
+                form.Close();
+            }
         }
 
         [Fact]
