@@ -844,6 +844,8 @@ namespace WeighAndGrading
             btn.ForeColor = btnUnSelectForeColor;
         }
 
+        private ScrollEventHandler tangScroll;
+
         private void InitTangScrollBar()
         {
             // The range spans the rows that do not fit plus 30 spare rows, in pixels. Example: 20
@@ -853,7 +855,9 @@ namespace WeighAndGrading
             tangScrollBar.Minimum = 0;
             tangScrollBar.SmallChange = tangGridView.RowTemplate.Height;
             tangScrollBar.LargeChange = tangGridView.RowTemplate.Height * 30;
-            tangScrollBar.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            tangScrollBar.Scroll -= tangScroll;
+            tangScrollBar.Scroll += tangScroll = (sender, e) =>
             {
                 // Pixel position divided by row height gives the first visible row. It is stored
                 // so that the 5-second rebind can restore the same scroll position.
@@ -862,18 +866,24 @@ namespace WeighAndGrading
             };
         }
 
+        private ScrollEventHandler maoScroll;
+
         private void InitMaoScrollBar()
         {
             maoScrollBar.Maximum = (maoGridView.RowCount - maoGridView.DisplayedRowCount(false) + 30) * maoGridView.RowTemplate.Height;
             maoScrollBar.Minimum = 0;
             maoScrollBar.SmallChange = maoGridView.RowTemplate.Height;
             maoScrollBar.LargeChange = maoGridView.RowTemplate.Height * 30;
-            maoScrollBar.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            maoScrollBar.Scroll -= maoScroll;
+            maoScrollBar.Scroll += maoScroll = (sender, e) =>
             {
                 maoRoll = e.NewValue / maoGridView.RowTemplate.Height;
                 maoGridView.FirstDisplayedScrollingRowIndex = maoRoll;
             };
         }
+
+        private ScrollEventHandler detailScroll;
 
         private void InitDetailScrollBar()
         {
@@ -881,7 +891,9 @@ namespace WeighAndGrading
             vScrollBar2.Minimum = 0;
             vScrollBar2.SmallChange = historyGrid.RowTemplate.Height;
             vScrollBar2.LargeChange = historyGrid.RowTemplate.Height * 30;
-            vScrollBar2.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            vScrollBar2.Scroll -= detailScroll;
+            vScrollBar2.Scroll += detailScroll = (sender, e) =>
             {
                 rightRoll = e.NewValue / historyGrid.RowTemplate.Height;
                 historyGrid.FirstDisplayedScrollingRowIndex = rightRoll;

@@ -776,14 +776,15 @@ namespace WeighAndGrading
                     // 打开端口 - 若端口已经打开，抛出 InvalidOperationException 异常
                     weightPort.Open();
                 }
+                // Thrown to the user, so weighing does not start on a closed port.
                 catch (InvalidOperationException)
                 {
-                    System.Windows.Forms.MessageBox.Show("指定的端口已打开");
+                    throw new Exception("指定的端口已打开");
                 }
                 // 若访问被拒绝，抛出 UnauthorizedAccessException 异
                 catch (UnauthorizedAccessException)
                 {
-                    System.Windows.Forms.MessageBox.Show("对端口的访问被拒绝");
+                    throw new Exception("对端口的访问被拒绝");
                 }
             }
         }
@@ -1103,13 +1104,13 @@ namespace WeighAndGrading
                     detail.Technics_Name = jibie;
                     detail.Time = DateTime.Now;
                     detail.Date = this.butcherTimeInput.Date.Value;
+                    detail.Weight = 0.00m;
                     if (disBtn != null)
                     {
                         detail.Weight = -Convert.ToDecimal(disBtn.Tag);
                         SetBtnUnCheck(disBtn);
                         disBtn = null;
                     }
-                    detail.Weight = 0.00m;
                     BO.Utils.BillRpc.LocalGradeAndWeightBL.Insert(detail);
                     details.Insert(0, detail);
 
@@ -1563,6 +1564,8 @@ namespace WeighAndGrading
             btn.ForeColor = btnUnSelectForeColor;
         }
 
+        private ScrollEventHandler tangScroll;
+
         // 烫褪的vscrollbar suiting
         private void InitTangScrollBar()
         {
@@ -1577,7 +1580,9 @@ namespace WeighAndGrading
 
             tangScrollBar.SmallChange = tangGridView.RowTemplate.Height;
             tangScrollBar.LargeChange = tangGridView.RowTemplate.Height * 30;
-            tangScrollBar.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            tangScrollBar.Scroll -= tangScroll;
+            tangScrollBar.Scroll += tangScroll = (sender, e) =>
             {
 
                 // Integer division turns the pixel value into a row index. The index is kept in
@@ -1586,6 +1591,8 @@ namespace WeighAndGrading
                 tangGridView.FirstDisplayedScrollingRowIndex = tangRoll;
             };
         }
+
+        private ScrollEventHandler maoScroll;
 
         // 毛剥的vscrollbar suiting
         private void InitMaoScrollBar()
@@ -1596,12 +1603,16 @@ namespace WeighAndGrading
 
             maoScrollBar.SmallChange = maoGridView.RowTemplate.Height;
             maoScrollBar.LargeChange = maoGridView.RowTemplate.Height * 30;
-            maoScrollBar.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            maoScrollBar.Scroll -= maoScroll;
+            maoScrollBar.Scroll += maoScroll = (sender, e) =>
             {
                 maoRoll = e.NewValue / maoGridView.RowTemplate.Height;
                 maoGridView.FirstDisplayedScrollingRowIndex = maoRoll;
             };
         }
+
+        private ScrollEventHandler detailScroll;
 
         // 记录的vscrollbar suiting
         private void InitDetailScrollBar()
@@ -1612,7 +1623,9 @@ namespace WeighAndGrading
 
             vScrollBar2.SmallChange = historyGrid.RowTemplate.Height;
             vScrollBar2.LargeChange = historyGrid.RowTemplate.Height * 30;
-            vScrollBar2.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            vScrollBar2.Scroll -= detailScroll;
+            vScrollBar2.Scroll += detailScroll = (sender, e) =>
             {
                 rightRoll = e.NewValue / historyGrid.RowTemplate.Height;
                 historyGrid.FirstDisplayedScrollingRowIndex = rightRoll;

@@ -92,6 +92,14 @@ namespace Backend.Tests
             }
         }
 
+        /// <summary>How many handlers the bar's Scroll event holds.</summary>
+        public static int ScrollHandlers(ScrollBar bar)
+        {
+            var key = typeof(ScrollBar).GetField("ScrollEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var handler = Get<System.ComponentModel.EventHandlerList>(bar, "Events")[key];
+            return handler == null ? 0 : handler.GetInvocationList().Length;
+        }
+
         /// <summary>Lets the window run until the condition holds (10 s at most).</summary>
         public static void WaitFor(Func<bool> done)
         {

@@ -66,6 +66,15 @@ namespace Backend.Tests.Grading
         }
 
         [Fact]
+        public void Refresh_BindsTheListsAgain_KeepingOneScrollHandlerOnEachBar()
+        {
+            foreach (var bind in new[] { "BindTangGrid", "BindMaoGrid", "BindDetailGrid" })
+                FormDriver.Call(_form, bind);
+
+            Assert.All(new[] { "tangScrollBar", "maoScrollBar", "vScrollBar2" }, x => Assert.Equal(1, FormDriver.ScrollHandlers(FormDriver.Get<ScrollBar>(_form, x))));
+        }
+
+        [Fact]
         public void Grade_WithNoRecordChosen_OnlyPrintsALabel()
         {
             FormDriver.Get<CheckBox>(_form, "isPrintCheckBox").Checked = true;

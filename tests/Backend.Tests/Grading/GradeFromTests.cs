@@ -81,6 +81,11 @@ namespace Backend.Tests.Grading
             FormDriver.WaitFor(() => tang.RowCount == 2 && FormDriver.Get<DataGridView>(_form, "historyGrid").RowCount == 2);
             Assert.Equal(new[] { "1:10:1", "2:20:0" }, tang.Rows.Cast<DataGridViewRow>().Select(x => (GradeAndWeight)x.DataBoundItem).Select(x => x.Order + ":" + x.Number + ":" + x.Already));
             Assert.Equal(new decimal?[] { 90m, 80m }, FormDriver.Get<DataGridView>(_form, "historyGrid").Rows.Cast<DataGridViewRow>().Select(x => ((GradeAndWeight_Detail)x.DataBoundItem).Weight));
+
+            // Bound again, as the refresh does, each list keeps one scroll handler on its bar.
+            foreach (var bind in new[] { "BindTangGrid", "BindMaoGrid", "BindDetailGrid" })
+                FormDriver.Call(_form, bind);
+            Assert.All(new[] { "tangScrollBar", "maoScrollBar", "vScrollBar2" }, x => Assert.Equal(1, FormDriver.ScrollHandlers(FormDriver.Get<ScrollBar>(_form, x))));
         }
 
         [Fact]
