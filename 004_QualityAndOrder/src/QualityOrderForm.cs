@@ -795,7 +795,8 @@ namespace QualityAndOrder
         {
             // Each selection reloads the bill's full detail from the server.
             Dmo = HouseAndSanctionRpc.GetHouseAndSanctionDetail(lastFirstSelect.ID);
-            numberBox.Text = string.Empty;
+            // A bill housed already shows its saved head count.
+            numberBox.Text = Dmo.HouseDetails.Any() ? Dmo.Number + "" : string.Empty;
             if (Dmo.HogGrade_ID.HasValue)
             {
                 // Grades and houses are found by the ID encoded in the button Name. IDs with no
@@ -856,6 +857,8 @@ namespace QualityAndOrder
             btn.ForeColor = btnUnSelectForeColor;
         }
 
+        private ScrollEventHandler firstScroll;
+
         /// <summary>
         /// Sizes the external bar in pixels. Example: 20 rows, 10 visible, row height 40 gives
         /// Maximum (20-10+30)*40 = 1600 and a page step of 1200. A scroll value of 400 maps to row
@@ -868,7 +871,9 @@ namespace QualityAndOrder
             vScrollBar1.SmallChange = weightBillGrid.RowTemplate.Height;
             vScrollBar1.LargeChange = weightBillGrid.RowTemplate.Height * 30;
 
-            vScrollBar1.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            vScrollBar1.Scroll -= firstScroll;
+            vScrollBar1.Scroll += firstScroll = (sender, e) =>
                 {
                     firstRoll = e.NewValue / weightBillGrid.RowTemplate.Height;
                     weightBillGrid.FirstDisplayedScrollingRowIndex = firstRoll;
@@ -2557,11 +2562,11 @@ namespace QualityAndOrder
                     var color = orderGrid.RowsDefaultCellStyle.SelectionBackColor;
                     if (lastOrderDetail.IsHurryButcher)
                     {
-                        item.DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#FF9900");
+                        color = ColorTranslator.FromHtml("#FF9900");
                     }
                     if (lastOrderDetail.SecondarySplit)
                     {
-                        item.DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#006699");
+                        color = ColorTranslator.FromHtml("#006699");
                     }
                     item.DefaultCellStyle.BackColor = color;
                 }
@@ -2787,6 +2792,8 @@ namespace QualityAndOrder
         }
 
         
+        private ScrollEventHandler r1Scroll;
+
         private void InitScrollBar2()
         {
             vScrollBar2.Maximum = (orderGrid.RowCount - orderGrid.DisplayedRowCount(false) + 30) * orderGrid.RowTemplate.Height;
@@ -2794,12 +2801,16 @@ namespace QualityAndOrder
             vScrollBar2.SmallChange = orderGrid.RowTemplate.Height;
             vScrollBar2.LargeChange = orderGrid.RowTemplate.Height * 30;
 
-            vScrollBar2.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            vScrollBar2.Scroll -= r1Scroll;
+            vScrollBar2.Scroll += r1Scroll = (sender, e) =>
             {
                 r1Roll = e.NewValue / orderGrid.RowTemplate.Height;
                 orderGrid.FirstDisplayedScrollingRowIndex = r1Roll;
             };
         }
+
+        private ScrollEventHandler r2Scroll;
 
         private void InitScrollBar3()
         {
@@ -2808,7 +2819,9 @@ namespace QualityAndOrder
             vScrollBar3.SmallChange = preOrderGrid.RowTemplate.Height;
             vScrollBar3.LargeChange = preOrderGrid.RowTemplate.Height * 30;
 
-            vScrollBar3.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            vScrollBar3.Scroll -= r2Scroll;
+            vScrollBar3.Scroll += r2Scroll = (sender, e) =>
             {
                 r2Roll = e.NewValue / preOrderGrid.RowTemplate.Height;
                 preOrderGrid.FirstDisplayedScrollingRowIndex = r2Roll;
@@ -3064,6 +3077,8 @@ namespace QualityAndOrder
             }
         }
 
+        private ScrollEventHandler r4Scroll;
+
         private void InitScrollBar4()
         {
             vScrollBar4.Maximum = (orderGrid3.RowCount - orderGrid3.DisplayedRowCount(false) + 30) * orderGrid3.RowTemplate.Height;
@@ -3071,7 +3086,9 @@ namespace QualityAndOrder
             vScrollBar4.SmallChange = orderGrid3.RowTemplate.Height;
             vScrollBar4.LargeChange = orderGrid3.RowTemplate.Height * 30;
 
-            vScrollBar4.Scroll += (sender, e) =>
+            // Kept, so that each rebind puts this handler in place of the last one.
+            vScrollBar4.Scroll -= r4Scroll;
+            vScrollBar4.Scroll += r4Scroll = (sender, e) =>
             {
                 r4Roll = e.NewValue / orderGrid3.RowTemplate.Height;
                 orderGrid3.FirstDisplayedScrollingRowIndex = r4Roll;

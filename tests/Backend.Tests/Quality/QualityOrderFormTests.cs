@@ -107,6 +107,7 @@ namespace Backend.Tests.Quality
                 Assert.Equal(new[] { "Q02", "Q03" }, station.Get<List<Button>>("houseSelectedBtn").Select(x => x.Text));
                 Assert.Equal(4, SanctionCount(station, "Q咬尾"));
                 Assert.Null(SanctionCount(station, "Q疝气"));
+                Assert.Equal("30", station.Get<TextBox>("numberBox").Text);
             }
         }
 
@@ -182,6 +183,25 @@ namespace Backend.Tests.Quality
                 Assert.Equal(new[] { hidden.ID }, hiddenOnes.Select(x => x.WeightBill_ID));
                 Assert.Equal("显示", station.Get<DataGridView>("preOrderGrid").Rows[0].Cells["P_Hidden"].Value);
                 Assert.Equal(new[] { "待宰甲" }, station.Rows<OrderDetail>("orderGrid").Select(x => x.Supplier_Name));
+            }
+        }
+
+        [Fact]
+        public void Refreshes_BindTheListsAgain_KeepingOneScrollHandlerOnEachBar()
+        {
+            var date = NewDate();
+            Weigh(date, "滚动", 30);
+            using (var station = new QualityStation())
+            {
+                SetDates(station, date);
+                station.Set("weightBills", HouseAndSanctionRpc.GetHouseAndSanctionList(date));
+                foreach (var bind in new[] { "BindWeightBillGrid", "BindPreOrderGrid", "BindOrderGrid", "BindOrderGrid3" })
+                {
+                    station.Call(bind);
+                    station.Call(bind);
+                }
+
+                Assert.All(new[] { "vScrollBar1", "vScrollBar2", "vScrollBar3", "vScrollBar4" }, x => Assert.Equal(1, FormDriver.ScrollHandlers(station.Get<ScrollBar>(x))));
             }
         }
 
