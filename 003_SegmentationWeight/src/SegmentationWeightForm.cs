@@ -551,6 +551,11 @@ namespace SegmentationWeight
 						_enableWeight = false;
 						throw new Exception("对端口的访问被拒绝");
 					}
+					catch (IOException)
+					{
+						_enableWeight = false;
+						throw;
+					}
 				}
 			}
 		}

@@ -120,7 +120,7 @@ namespace Backend.Tests.Segmentation
                 Assert.Equal("启用称重", form.Get<Button>("btnEnableWeight").Text);
                 Station.Modal(() => form.Press("btnWeightSet"), dialog =>
                 {
-                    dialog.Get<ComboBox>("cbxComSet").Text = "/tmp/ttyScale";
+                    dialog.Get<ComboBox>("cbxComSet").Text = "/tmp/no-such-scale";
                     dialog.Get<ComboBox>("cbxRateSet").Text = "9600";
                     dialog.Get<ComboBox>("cbxBitSet").Text = "8";
                     dialog.Get<ComboBox>("cbxFormat").Text = "0.000";
@@ -130,10 +130,14 @@ namespace Backend.Tests.Segmentation
                     dialog.Get<TextBox>("txtMaxWeight").Text = "60";
                     dialog.Press("btnSave");
                 });
+                // A port that will not open leaves the scale off, press after press.
+                Assert.ThrowsAny<System.IO.IOException>(() => form.Press("btnEnableWeight"));
+                Assert.ThrowsAny<System.IO.IOException>(() => form.Press("btnEnableWeight"));
+                Assert.Equal("启用称重", form.Get<Button>("btnEnableWeight").Text);
                 form.Close();
             }
             var saved = XmlUtil.DeserializeFromFile<SegmentationWeightConfig>(SegmentationWeightContext.ConfigFileName);
-            Assert.Equal(("/tmp/ttyScale", 9600, 8, "0.000", "IND560", 1, 0.5m, 60m), (saved.ComSet, saved.RateSet, saved.BitSet, saved.Format, saved.WeightSet, saved.WeightType, saved.MinWeight, saved.MaxWeight));
+            Assert.Equal(("/tmp/no-such-scale", 9600, 8, "0.000", "IND560", 1, 0.5m, 60m), (saved.ComSet, saved.RateSet, saved.BitSet, saved.Format, saved.WeightSet, saved.WeightType, saved.MinWeight, saved.MaxWeight));
             Assert.Equal(9600, SegmentationWeightContext.Config.RateSet);
         }
 
