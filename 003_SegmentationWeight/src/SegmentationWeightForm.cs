@@ -503,8 +503,6 @@ namespace SegmentationWeight
 			{
 				if (!SegmentationWeightContext.Config.RateSet.HasValue)
 				{
-					// Refused, the scale stays off, so the next click starts it again.
-					_enableWeight = false;
 					throw new Exception("请先配置称相关信息");
 				}
 				weightPort.PortName = SegmentationWeightContext.Config.ComSet;
@@ -539,22 +537,14 @@ namespace SegmentationWeight
 					{
 						weightPort.Open();
 					}
-					// Thrown, as the refusal above: the scale stays off and no reader starts on a
-					// closed port.
+					// Thrown, as the refusal above, so no reader starts on a closed port.
 					catch (InvalidOperationException)
 					{
-						_enableWeight = false;
 						throw new Exception("指定的端口已打开");
 					}
 					catch (UnauthorizedAccessException)
 					{
-						_enableWeight = false;
 						throw new Exception("对端口的访问被拒绝");
-					}
-					catch (IOException)
-					{
-						_enableWeight = false;
-						throw;
 					}
 				}
 			}
@@ -1026,7 +1016,16 @@ namespace SegmentationWeight
 			_enableWeight = !_enableWeight;
 			if (_enableWeight)
 			{
-				OpenSerialPort();
+				try
+				{
+					OpenSerialPort();
+				}
+				catch
+				{
+					// Refused, the scale stays off, so the next click starts it again.
+					_enableWeight = false;
+					throw;
+				}
 				btnEnableWeight.Text = "停止称重";
 				btnEnableWeight.BackColor = Color.ForestGreen;
 				_mainProcessIsRun = true;
