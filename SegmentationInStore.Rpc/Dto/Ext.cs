@@ -11,7 +11,7 @@ namespace SegmentationInStore.Rpc.Dto
         /// </summary>
         public static SegmentationInStoreRecordDto EToSegmentationInStore(this SegmentationWeightRecordDto record)
         {
-            SegmentationInStoreRecordDto dto = new SegmentationInStoreRecordDto()
+            return new SegmentationInStoreRecordDto()
             {
                 BarCode = record.BarCode,
                 Goods_ID=record.Goods_ID,
@@ -19,8 +19,6 @@ namespace SegmentationInStore.Rpc.Dto
                 Goods_Spec=record.Goods_Spec,
                 Weight=record.Weight
             };
-
-            return dto;
         }
     }
 }
