@@ -28,7 +28,7 @@ namespace QualityAndOrder
         /// the selected cell of the abnormality grid. The focus handlers in the constructor switch
         /// it.
         /// </summary>
-        private int flag = 1;
+        private int keypadTarget = 1;
 
         private List<System.Tuple<string, string>> hogGradeList;
         private List<HouseSplitEntity> houseList;
@@ -89,12 +89,12 @@ namespace QualityAndOrder
 
             numberBox.LostFocus += (sender, e) =>
             {
-                flag = 1;
+                keypadTarget = 1;
             };
 
             sanctionGrid.GotFocus += (sender, e) =>
             {
-                flag = 2;
+                keypadTarget = 2;
             };
 
             // The refresh threads loop forever and marshal onto this form, so each one that is
@@ -243,11 +243,11 @@ namespace QualityAndOrder
                 };
                 btn.Click += (sender, e) =>
                     {
-                        if (flag == 1)
+                        if (keypadTarget == 1)
                         {
                             numberBox.Text = numberBox.Text + btn.Text;
                         }
-                        else if (flag == 2)
+                        else if (keypadTarget == 2)
                         {
                             InputSanctionNumber(btn.Text);
                         }
@@ -265,7 +265,7 @@ namespace QualityAndOrder
             };
             zero.Click += (sender, e) =>
             {
-                if (flag == 1)
+                if (keypadTarget == 1)
                 {
                     // No leading zero is allowed; a zero on an empty box is ignored.
                     if (!string.IsNullOrEmpty(numberBox.Text))
@@ -273,7 +273,7 @@ namespace QualityAndOrder
                         numberBox.Text = numberBox.Text + "0";
                     }
                 }
-                else if (flag == 2)
+                else if (keypadTarget == 2)
                 {
                     InputSanctionNumber("0");
                 }
@@ -290,7 +290,7 @@ namespace QualityAndOrder
             };
             back.Click += (sender, e) =>
             {
-                if (flag == 1)
+                if (keypadTarget == 1)
                 {
                     if (!string.IsNullOrEmpty(numberBox.Text))
                     {
@@ -298,7 +298,7 @@ namespace QualityAndOrder
                         numberBox.Text = numberBox.Text.Substring(0, numberBox.Text.Length - 1);
                     }
                 }
-                else if (flag == 2)
+                else if (keypadTarget == 2)
                 {
                     InputSanctionNumber("←");
                 }
@@ -315,11 +315,11 @@ namespace QualityAndOrder
             };
             clear.Click += (sender, e) =>
             {
-                if (flag == 1)
+                if (keypadTarget == 1)
                 {
                     numberBox.Text = string.Empty;
                 }
-                else if (flag == 2)
+                else if (keypadTarget == 2)
                 {
                     InputSanctionNumber("清空");
                 }
@@ -757,7 +757,7 @@ namespace QualityAndOrder
             }
             sanctionGrid.Refresh();
             uTabControl2.SelectedIndex = 0;
-            flag = 1;
+            keypadTarget = 1;
         }
 
         private void weightBillGrid_CellClick(object sender, DataGridViewCellEventArgs e)
