@@ -99,7 +99,7 @@ namespace QualityAndOrder
 
             // The refresh threads loop forever and marshal onto this form, so each one that is
             // running is aborted before the form goes away.
-            FormClosing += (e, x) =>
+            FormClosing += (sender, e) =>
             {
                 if (syncThread != null && syncThread.IsAlive)
                 {
@@ -406,13 +406,13 @@ namespace QualityAndOrder
                 default:
                     break;
             }
-            var str1 = "";
+            var digits = "";
             if (oldValue.HasValue)
             {
-                str1 = oldValue.ToString();
+                digits = oldValue.ToString();
             }
-            str1 = str1 + input;
-            return int.Parse(str1);
+            digits = digits + input;
+            return int.Parse(digits);
         }
 
         /// <summary>
@@ -2694,8 +2694,8 @@ namespace QualityAndOrder
             }
             // The count is checked against the server's remaining number for this bill, excluding
             // this row, so the row can keep or lower its own share.
-            var hash = OrderDetailRpc.GetLastNumber(lastOrderDetail.WeightBill_ID, lastOrderDetail.ID);
-            if (lastOrderDetail.PlanNumber > hash)
+            var lastNumber = OrderDetailRpc.GetLastNumber(lastOrderDetail.WeightBill_ID, lastOrderDetail.ID);
+            if (lastOrderDetail.PlanNumber > lastNumber)
             {
                 throw new Exception("排宰总头数多于过磅头数");
             }
@@ -2751,16 +2751,16 @@ namespace QualityAndOrder
                 }
             }
             lastOrderDetail = model;
-            var colora = orderGrid.RowsDefaultCellStyle.SelectionBackColor;
+            var selectionColor = orderGrid.RowsDefaultCellStyle.SelectionBackColor;
             if (lastOrderDetail.IsHurryButcher)
             {
-                colora = ColorTranslator.FromHtml("#FF9900");
+                selectionColor = ColorTranslator.FromHtml("#FF9900");
             }
             if (lastOrderDetail.SecondarySplit)
             {
-                colora = ColorTranslator.FromHtml("#006699");
+                selectionColor = ColorTranslator.FromHtml("#006699");
             }
-            orderGrid.CurrentRow.DefaultCellStyle.SelectionBackColor = colora;
+            orderGrid.CurrentRow.DefaultCellStyle.SelectionBackColor = selectionColor;
             orderGrid.Refresh();
         }
 
