@@ -32,12 +32,12 @@ namespace QualityAndOrder
             List<SanctionSplit3Part> result = new List<SanctionSplit3Part>();
             // This rounds up. For example, 7 items give 2 + 1 = 3 rows, and the last row holds
             // only one item.
-            int num = list.Count / 3;
+            int rowCount = list.Count / 3;
             if (list.Count % 3 != 0)
             {
-                num++;
+                rowCount++;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < rowCount; i++)
             {
                 SanctionSplit3Part model = new SanctionSplit3Part();
                 result.Add(model);
