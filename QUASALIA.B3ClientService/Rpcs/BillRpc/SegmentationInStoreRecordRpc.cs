@@ -42,7 +42,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             {
                 // Init may already have run in this process; only that exact message is tolerated,
                 // and any other init failure is rethrown.
-                if (!(ex.Message == "Can only start once"))
+                if (ex.Message != "Can only start once")
                 {
                     throw;
                 }
