@@ -66,7 +66,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                     return -1;
                 }
                 string JsonStr = JsonConvert.SerializeObject(records);
-                long TouchScreenID = Forks.JsonRpc.Client.RpcFacade.Call<long>("/MainSystem/B3ButcherManage/Rpcs/TouchScreenRpcs/CreateB3ProductInStore", new object[] { JsonStr });
+                long TouchScreenID = Forks.JsonRpc.Client.RpcFacade.Call<long>("/MainSystem/B3ButcherManage/Rpcs/TouchScreenRpcs/CreateB3ProductInStore", JsonStr);
                 // Entries are marked only when the server returns a positive ID; otherwise nothing
                 // is committed and the same entries are picked up on the next call.
                 if (TouchScreenID > 0)
@@ -245,7 +245,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                     {
                         // ID and B3_ID are never copied from the client, so an update cannot
                         // change the row's identity or its link to a sent bill.
-                        DmoUtil.CopyDmoFields(dto, dmo, new string[] { "ID", "B3_ID" });
+                        DmoUtil.CopyDmoFields(dto, dmo, "ID", "B3_ID");
                     }
                     hl.Update(dmo);
                     hl.Commit();

@@ -49,7 +49,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc.TrunksIousOutInStoreRecord_
                 dom.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", true));
             // Only the listed columns are loaded, so other fields in the returned JSON stay at
             // their defaults.
-            List<TrunksIousOutInStoreRecord> result = dom.EExecuteDmoList<TrunksIousOutInStoreRecord>(new string[] { "ID", "BarCode", "Goods_Name", "Number", "Weight", "LossWeight" });
+            List<TrunksIousOutInStoreRecord> result = dom.EExecuteDmoList<TrunksIousOutInStoreRecord>("ID", "BarCode", "Goods_Name", "Number", "Weight", "LossWeight");
             return JsonConvert.SerializeObject(result);
         }
 
@@ -62,7 +62,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc.TrunksIousOutInStoreRecord_
             // Only the first 50 submitted records are returned, in the order set by the ID
             // ordering above.
             dom.Range = SelectRange.Top(50);
-            List<TrunksIousOutInStoreRecord> result = dom.EExecuteDmoList<TrunksIousOutInStoreRecord>(new string[] { "ID", "BarCode", "Goods_Name", "Number", "Weight","LossWeight" });
+            List<TrunksIousOutInStoreRecord> result = dom.EExecuteDmoList<TrunksIousOutInStoreRecord>("ID", "BarCode", "Goods_Name", "Number", "Weight","LossWeight");
             return JsonConvert.SerializeObject(result);
         }
 
