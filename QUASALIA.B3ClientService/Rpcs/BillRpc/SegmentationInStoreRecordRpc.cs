@@ -117,11 +117,9 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             // one barcode has several weighing records.
             query.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", true));
             var records = query.EExecuteList().Cast<SegmentationWeightRecord>().ToList();
-            SegmentationWeightRecord record;
             if (records.Count > 0)
             {
-                record = records[0];
-                return JsonConvert.SerializeObject(record);
+                return JsonConvert.SerializeObject(records[0]);
             }
             // An empty string means no record, not a JSON null.
             return "";
@@ -136,11 +134,9 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             query.Where.Conditions.Add(DQCondition.EQ("BarCode", barcode));
             query.OrderBy.Expressions.Add(DQOrderByExpression.Create("ID", true));
             var records = query.EExecuteList().Cast<SegmentationWeightRecord>().ToList();
-            SegmentationWeightRecord record;
             if (records.Count > 0)
             {
-                record = records[0];
-                return record;
+                return records[0];
             }
             return null;
         }

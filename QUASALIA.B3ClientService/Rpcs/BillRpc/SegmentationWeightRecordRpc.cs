@@ -178,7 +178,7 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
 
         private static SegmentationByPproductTrace GetSegmentationByPproductTrace(SegmentationWeightRecord record)
         {
-            SegmentationByPproductTrace spt = new SegmentationByPproductTrace
+            return new SegmentationByPproductTrace
             {
                 BarCode = record.BarCode,
                 Goods_ID = record.Goods_ID,
@@ -187,7 +187,6 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                 Goods_Spec = record.Goods_Spec,
                 ProductTime = record.CreateTime,
             };
-            return spt;
         }
 
 
