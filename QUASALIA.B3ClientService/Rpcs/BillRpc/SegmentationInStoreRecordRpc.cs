@@ -153,11 +153,11 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             lock (_insertObj)
             {
                 SegmentationInStoreRecord Obj = JsonConvert.DeserializeObject<SegmentationInStoreRecord>(json);
-                using (IDmoSessionWithTransaction hl = Dmo.NewSession(0, SessionBehaviors.None, IsolationLevel.ReadCommitted))
+                using (IDmoSessionWithTransaction session = Dmo.NewSession(0, SessionBehaviors.None, IsolationLevel.ReadCommitted))
                 {
                     // BarCode acts as the key: a second Insert for the same barcode overwrites the
                     // first entry instead of adding a row.
-                    SegmentationInStoreRecord Exist = GetExist(hl, Obj.BarCode);
+                    SegmentationInStoreRecord Exist = GetExist(session, Obj.BarCode);
                     if (Exist == null)
                     {
                         Obj.CreateTime = DateTime.Now;
@@ -181,8 +181,8 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
 
                         // The weighing record is flagged as stored inside the same transaction, so
                         // the flag and the new entry commit together or not at all.
-                        UpdateWeightRecordInStored(hl, Obj.BarCode);
-                        hl.Insert(Obj);
+                        UpdateWeightRecordInStored(session, Obj.BarCode);
+                        session.Insert(Obj);
 
                     }
                     else
@@ -197,10 +197,10 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                         Exist.ProductBatch = Obj.ProductBatch;
                         Exist.CardBarCode = Obj.CardBarCode;
                         Exist.CreateUserName = Obj.CreateUserName;
-                        hl.Update(Exist);
+                        session.Update(Exist);
                         Obj.ID = Exist.ID;
                     }
-                    hl.Commit();
+                    session.Commit();
                 }
                 // For an existing barcode the ID returned is the stored entry's.
                 return Obj.ID;
@@ -229,10 +229,10 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             lock (_updateObj)
             {
                 SegmentationInStoreRecordDto dto = JsonConvert.DeserializeObject<SegmentationInStoreRecordDto>(json);
-                using (IDmoSessionWithTransaction hl = Dmo.NewSession(0, SessionBehaviors.None, IsolationLevel.ReadCommitted))
+                using (IDmoSessionWithTransaction session = Dmo.NewSession(0, SessionBehaviors.None, IsolationLevel.ReadCommitted))
                 {
                     // A missing Service_ID becomes 0, which finds no row, so the result is 0.
-                    object dmo = hl.Load(new DmoIdentity(typeof(SegmentationInStoreRecord), dto.Service_ID ?? 0));
+                    object dmo = session.Load(new DmoIdentity(typeof(SegmentationInStoreRecord), dto.Service_ID ?? 0));
                     if (dmo == null)
                     {
                         return 0;
@@ -243,8 +243,8 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
                         // change the row's identity or its link to a sent bill.
                         DmoUtil.CopyDmoFields(dto, dmo, "ID", "B3_ID");
                     }
-                    hl.Update(dmo);
-                    hl.Commit();
+                    session.Update(dmo);
+                    session.Commit();
                 }
                 return 1;
             }
