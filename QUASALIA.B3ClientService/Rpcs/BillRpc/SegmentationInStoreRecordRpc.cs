@@ -152,58 +152,58 @@ namespace QUASALIA.B3ClientService.Rpcs.BillRpc
             // existing entry and both inserting.
             lock (_insertObj)
             {
-                SegmentationInStoreRecord Obj = JsonConvert.DeserializeObject<SegmentationInStoreRecord>(json);
+                SegmentationInStoreRecord record = JsonConvert.DeserializeObject<SegmentationInStoreRecord>(json);
                 using (IDmoSessionWithTransaction session = Dmo.NewSession(0, SessionBehaviors.None, IsolationLevel.ReadCommitted))
                 {
                     // BarCode acts as the key: a second Insert for the same barcode overwrites the
                     // first entry instead of adding a row.
-                    SegmentationInStoreRecord Exist = GetExist(session, Obj.BarCode);
+                    SegmentationInStoreRecord Exist = GetExist(session, record.BarCode);
                     if (Exist == null)
                     {
-                        Obj.CreateTime = DateTime.Now;
+                        record.CreateTime = DateTime.Now;
                         // Product data is taken from the weighing record only when the client sent
                         // no goods name; a client that sends a name keeps all of its own values.
-                        if (string.IsNullOrWhiteSpace(Obj.Goods_Name))
+                        if (string.IsNullOrWhiteSpace(record.Goods_Name))
                         {
-                            var temprecord = GetWeightRecordDmo(Obj.BarCode);
-                            if (temprecord != null)
+                            var weightRecord = GetWeightRecordDmo(record.BarCode);
+                            if (weightRecord != null)
                             {
-                                Obj.Goods_ID = temprecord.Goods_ID;
-                                Obj.Goods_Name = temprecord.Goods_Name;
-                                Obj.Goods_Spec = temprecord.Goods_Spec;
-                                Obj.Weight = temprecord.Weight;
-                                Obj.BiaoShi = temprecord.BiaoShi;
-                                Obj.ProductBatch = temprecord.ProductBatch;
-                                Obj.CardBarCode = temprecord.CardBarCode;
-                                Obj.CreateUserName = temprecord.CreateUserName;
+                                record.Goods_ID = weightRecord.Goods_ID;
+                                record.Goods_Name = weightRecord.Goods_Name;
+                                record.Goods_Spec = weightRecord.Goods_Spec;
+                                record.Weight = weightRecord.Weight;
+                                record.BiaoShi = weightRecord.BiaoShi;
+                                record.ProductBatch = weightRecord.ProductBatch;
+                                record.CardBarCode = weightRecord.CardBarCode;
+                                record.CreateUserName = weightRecord.CreateUserName;
                             }
                         }
 
                         // The weighing record is flagged as stored inside the same transaction, so
                         // the flag and the new entry commit together or not at all.
-                        UpdateWeightRecordInStored(session, Obj.BarCode);
-                        session.Insert(Obj);
+                        UpdateWeightRecordInStored(session, record.BarCode);
+                        session.Insert(record);
 
                     }
                     else
                     {
-                        Exist.Goods_ID = Obj.Goods_ID;
-                        Exist.Goods_Name = Obj.Goods_Name;
-                        Exist.Goods_Spec = Obj.Goods_Spec;
-                        Exist.Weight = Obj.Weight;
-                        Exist.Store_ID = Obj.Store_ID;
-                        Exist.Store_Name = Obj.Store_Name;
-                        Exist.BiaoShi = Obj.BiaoShi;
-                        Exist.ProductBatch = Obj.ProductBatch;
-                        Exist.CardBarCode = Obj.CardBarCode;
-                        Exist.CreateUserName = Obj.CreateUserName;
+                        Exist.Goods_ID = record.Goods_ID;
+                        Exist.Goods_Name = record.Goods_Name;
+                        Exist.Goods_Spec = record.Goods_Spec;
+                        Exist.Weight = record.Weight;
+                        Exist.Store_ID = record.Store_ID;
+                        Exist.Store_Name = record.Store_Name;
+                        Exist.BiaoShi = record.BiaoShi;
+                        Exist.ProductBatch = record.ProductBatch;
+                        Exist.CardBarCode = record.CardBarCode;
+                        Exist.CreateUserName = record.CreateUserName;
                         session.Update(Exist);
-                        Obj.ID = Exist.ID;
+                        record.ID = Exist.ID;
                     }
                     session.Commit();
                 }
                 // For an existing barcode the ID returned is the stored entry's.
-                return Obj.ID;
+                return record.ID;
             }
         }
         private static SegmentationInStoreRecord GetExist(IDmoSession session, string barCode)
