@@ -35,10 +35,10 @@ namespace WeighAndGrading
         public const string DATA_PATH = "G_A_W_Data";
 
         /// <summary>
-        /// Technics codes. The code compares against the literals 0 and 1.
+        /// Technics codes.
         /// </summary>
-        private const short TANG_TECH = (short)0; //烫褪
-        private const short MAO_TECH = (short)1; //毛剥
+        private const short TANG_TECH = 0; //烫褪
+        private const short MAO_TECH = 1; //毛剥
 
         #endregion
 
@@ -211,7 +211,7 @@ namespace WeighAndGrading
                 Application.DoEvents();
                 var btnTag = btn.Tag as CTuple<long, string, short, string>;
 
-                var jibie = btnTag.Item3 == 0 ? "烫褪" : "毛剥";
+                var jibie = btnTag.Item3 == TANG_TECH ? "烫褪" : "毛剥";
 
                 // With a record selected, that record is regraded. A label is printed only for a
                 // new grading.
@@ -254,8 +254,8 @@ namespace WeighAndGrading
             detail.Livestock_ID = btnTag.Item1;
             detail.Livestock_Name = btnTag.Item2;
             detail.Technics = btnTag.Item3;
-            detail.Technics_Name = detail.Technics == (short)0 ? "烫褪" : "毛剥";
-            var entity = btnTag.Item3 == 0 ? tangEntity : maoEntity;
+            detail.Technics_Name = detail.Technics == TANG_TECH ? "烫褪" : "毛剥";
+            var entity = btnTag.Item3 == TANG_TECH ? tangEntity : maoEntity;
             if (entity != null)
             {
                 detail.Order = entity.Order;
@@ -341,7 +341,7 @@ namespace WeighAndGrading
                 };
                 // Technics 0 buttons go to the 烫褪 panel, and every other value goes to the 毛剥
                 // panel.
-                if (item.Item3 == 0)
+                if (item.Item3 == TANG_TECH)
                 {
                     ttPanel.Controls.Add(btn);
                 }
@@ -1043,8 +1043,8 @@ namespace WeighAndGrading
             {
                 GradeAndWeight_Detail detail;
                 int already = 0;
-                var entity = livestock.Item3 == 0 ? tangEntity : maoEntity;
-                var jibie = livestock.Item3 == 0 ? "烫褪" : "毛剥";
+                var entity = livestock.Item3 == TANG_TECH ? tangEntity : maoEntity;
+                var jibie = livestock.Item3 == TANG_TECH ? "烫褪" : "毛剥";
                 // Prefers the oldest weighed but ungraded record. Only when the queue is empty is
                 // a new zero-weight record inserted and graded on its own.
                 if (noLivestockList.TryDequeue(out detail))
@@ -1367,7 +1367,7 @@ namespace WeighAndGrading
 
             entity.Finish = true;
             // Marks the order finished in the local store by order, date and technics 0.
-            BO.Utils.BillRpc.LocalGradeAndWeightBL.SetGradeFinish(entity.Order, this.butcherTimeInput.Date.Value, (short)0);
+            BO.Utils.BillRpc.LocalGradeAndWeightBL.SetGradeFinish(entity.Order, this.butcherTimeInput.Date.Value, TANG_TECH);
             tangEntity = null;
             BindTangGrid();
         }
@@ -1431,7 +1431,7 @@ namespace WeighAndGrading
 
             entity.Finish = true;
             // Marks the order finished in the local store by order, date and technics 1.
-            BO.Utils.BillRpc.LocalGradeAndWeightBL.SetGradeFinish(entity.Order, this.butcherTimeInput.Date.Value, (short)1);
+            BO.Utils.BillRpc.LocalGradeAndWeightBL.SetGradeFinish(entity.Order, this.butcherTimeInput.Date.Value, MAO_TECH);
             maoEntity = null;
             BindMaoGrid();
         }
