@@ -556,7 +556,7 @@ namespace WeighAndGrading
             historyGrid.Refresh();
         }
 
-        private void StartPrintEntity(string gongyijibie, int? index)
+        private void StartPrintEntity(string technicsName, int? index)
         {
             // Labels are printed only when the print box is ticked. An empty technics name prints
             // nothing.
@@ -564,17 +564,17 @@ namespace WeighAndGrading
             {
                 return;
             }
-            if (string.IsNullOrWhiteSpace(gongyijibie))
+            if (string.IsNullOrWhiteSpace(technicsName))
             {
                 return;
             }
-            WeightGradePrint.Print(CreatePrintEntity(gongyijibie, index));
+            WeightGradePrint.Print(CreatePrintEntity(technicsName, index));
         }
 
-        private PrintEntity CreatePrintEntity(string jibie, int? index)
+        private PrintEntity CreatePrintEntity(string technicsName, int? index)
         {
             string goodsName;
-            if (jibie == "烫褪")
+            if (technicsName == "烫褪")
             {
                 goodsName = "dpbt";
             }

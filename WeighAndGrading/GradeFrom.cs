@@ -211,13 +211,13 @@ namespace WeighAndGrading
                 Application.DoEvents();
                 var btnTag = btn.Tag as CTuple<long, string, short, string>;
 
-                var jibie = btnTag.Item3 == TANG_TECH ? "烫褪" : "毛剥";
+                var technicsName = btnTag.Item3 == TANG_TECH ? "烫褪" : "毛剥";
 
                 // With a record selected, that record is regraded. A label is printed only for a
                 // new grading.
                 if (this.modifyDetail == null)
                 {
-                    StartPrintEntity(jibie, null);
+                    StartPrintEntity(technicsName, null);
                     AddDetail(btnTag);
                 }
                 else
@@ -650,29 +650,29 @@ namespace WeighAndGrading
         /// <summary>
                 /// 开始打印客户信息
                 /// </summary>
-                /// <param name="gongyijibie"></param>
-        private void StartPrintEntity(string gongyijibie, int? index)
+                /// <param name="technicsName"></param>
+        private void StartPrintEntity(string technicsName, int? index)
         {
             if (!isPrintCheckBox.Checked)
             {
                 return;
             }
 
-            if (string.IsNullOrWhiteSpace(gongyijibie))
+            if (string.IsNullOrWhiteSpace(technicsName))
             {
                 return;
             }
-            WeightGradePrint.Print(CreatePrintEntity(gongyijibie, index));
+            WeightGradePrint.Print(CreatePrintEntity(technicsName, index));
         }
 
         /// <summary>
                 /// 打印对象
                 /// </summary>
                 /// <returns></returns>
-        private PrintEntity CreatePrintEntity(string jibie, int? index)
+        private PrintEntity CreatePrintEntity(string technicsName, int? index)
         {
             string title;
-            if (jibie == "烫褪")
+            if (technicsName == "烫褪")
             {
                 title = "dpbt";
             }
@@ -1044,7 +1044,7 @@ namespace WeighAndGrading
                 GradeAndWeight_Detail detail;
                 int already = 0;
                 var entity = livestock.Item3 == TANG_TECH ? tangEntity : maoEntity;
-                var jibie = livestock.Item3 == TANG_TECH ? "烫褪" : "毛剥";
+                var technicsName = livestock.Item3 == TANG_TECH ? "烫褪" : "毛剥";
                 // Prefers the oldest weighed but ungraded record. Only when the queue is empty is
                 // a new zero-weight record inserted and graded on its own.
                 if (noLivestockList.TryDequeue(out detail))
@@ -1059,7 +1059,7 @@ namespace WeighAndGrading
                     detail.Livestock_ID = livestock.Item1;
                     detail.Livestock_Name = livestock.Item2;
                     detail.Technics = livestock.Item3;
-                    detail.Technics_Name = jibie;
+                    detail.Technics_Name = technicsName;
 
                     // A chosen deduction is used once. It is taken off this record, and then the
                     // button is cleared.
@@ -1101,7 +1101,7 @@ namespace WeighAndGrading
                     detail.Livestock_ID = livestock.Item1;
                     detail.Livestock_Name = livestock.Item2;
                     detail.Technics = livestock.Item3;
-                    detail.Technics_Name = jibie;
+                    detail.Technics_Name = technicsName;
                     detail.Time = DateTime.Now;
                     detail.Date = this.butcherTimeInput.Date.Value;
                     detail.Weight = 0.00m;
@@ -1125,7 +1125,7 @@ namespace WeighAndGrading
                     orderLabel.Text = entity.Order.ToString();
                     alreadyLabel.Text = entity.Already.ToString();
 
-                    if (jibie == "烫褪")
+                    if (technicsName == "烫褪")
                     {
                         this.tangGridView.Refresh();
                     }
