@@ -167,7 +167,7 @@ namespace WeighAndGrading
             weightPort = new SerialPort();
             // Stops the scale reader and aborts the background loops, since none of them end on
             // their own.
-            FormClosing += (e, s) =>
+            FormClosing += (sender, args) =>
             {
                 if (_inQueryThread != null && _inQueryThread.IsAlive)
                 {
