@@ -109,7 +109,7 @@ namespace WeighAndGrading
 
         public string RoleName { get { return "定级校验"; } }
 
-        public global::System.Windows.Forms.Form Generate()
+        public Form Generate()
         {
             // The form cannot open without a configured, reachable offline database, because
             // records are read and updated through the local store.
@@ -904,7 +904,7 @@ namespace WeighAndGrading
         {
             // last is null until the first check, so the first call always sets the icon. After
             // that the image is reloaded only when the state changes.
-            connection = LoginRpcUtil.TestConnection(null);
+            connection = LoginRpcUtil.TestConnection();
             if (last == connection)
             {
                 return;
