@@ -231,7 +231,7 @@ namespace SegmentationWeight
 		public SegmentationWeightForm()
 		{
 			InitializeComponent();
-			((DataGridView)uDataGridView1).AutoGenerateColumns = false;
+			uDataGridView1.AutoGenerateColumns = false;
 			weightPort = new SerialPort();
 			// Stops the reader thread and closes the port before the polling threads are aborted.
 			// The background loops run forever, so they end only here.
@@ -423,23 +423,23 @@ namespace SegmentationWeight
 			DropDownSet dropDownSet = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.车间);
 			if (dropDownSet != null)
 			{
-				((ListControl)cbxWorkShop).DataSource = dropDownSet.Details;
-				((ListControl)cbxWorkShop).DisplayMember = "Name";
-				((ListControl)cbxWorkShop).ValueMember = "ID";
+				cbxWorkShop.DataSource = dropDownSet.Details;
+				cbxWorkShop.DisplayMember = "Name";
+				cbxWorkShop.ValueMember = "ID";
 			}
 			DropDownSet dropDownSet2 = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.单元);
 			if (dropDownSet2 != null)
 			{
-				((ListControl)cbxWorkUnit).DataSource = dropDownSet2.Details;
-				((ListControl)cbxWorkUnit).DisplayMember = "Name";
-				((ListControl)cbxWorkUnit).ValueMember = "Code";
+				cbxWorkUnit.DataSource = dropDownSet2.Details;
+				cbxWorkUnit.DisplayMember = "Name";
+				cbxWorkUnit.ValueMember = "Code";
 			}
 			DropDownSet dropDownSet3 = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.批次);
 			if (dropDownSet3 != null)
 			{
-				((ListControl)cbxBatch).DataSource = dropDownSet3.Details;
-				((ListControl)cbxBatch).DisplayMember = "Name";
-				((ListControl)cbxBatch).ValueMember = "ID";
+				cbxBatch.DataSource = dropDownSet3.Details;
+				cbxBatch.DisplayMember = "Name";
+				cbxBatch.ValueMember = "ID";
 			}
 		}
 
@@ -714,12 +714,12 @@ namespace SegmentationWeight
 			{
 				return;
 			}
-			((Control.ControlCollection)flpClass.Controls).Clear();
+			flpClass.Controls.Clear();
 			foreach (IGrouping<string, SegmentationWeightGoodSet> item in from x in mSetList
 				group x by x.Name)
 			{
 				Button value = CreateClassButton(item.Key);
-				((Control.ControlCollection)flpClass.Controls).Add(value);
+				flpClass.Controls.Add(value);
 			}
 		}
 
@@ -751,13 +751,13 @@ namespace SegmentationWeight
 					control.BackColor = SystemColors.Control;
 				}
 			}
-			((Control.ControlCollection)flpGoods.Controls).Clear();
+			flpGoods.Controls.Clear();
 			foreach (SegmentationWeightGoodSet item in from x in mSetList
 				where x.Name == text
 				select x)
 			{
 				Button value = CreateGoodsButton(item);
-				((Control.ControlCollection)flpGoods.Controls).Add(value);
+				flpGoods.Controls.Add(value);
 			}
 		}
 
@@ -851,8 +851,8 @@ namespace SegmentationWeight
 			}
 			if (mAllWeightRecords.Count >= 1)
 			{
-				((DataGridView)uDataGridView1).DataSource = mAllWeightRecords;
-				((DataGridView)uDataGridView1).CurrentCell = null;
+				uDataGridView1.DataSource = mAllWeightRecords;
+				uDataGridView1.CurrentCell = null;
 			}
 		}
 
@@ -955,8 +955,8 @@ namespace SegmentationWeight
 		private void btnStart_Click(object sender, EventArgs e)
 		{
 			_alreadyStart = true;
-			((Control)btnStart).Enabled = false;
-			((Control)btnEnd).Enabled = true;
+			btnStart.Enabled = false;
+			btnEnd.Enabled = true;
 			btnStart.BackColor = SystemColors.Control;
 			btnEnd.BackColor = Color.ForestGreen;
 		}
@@ -986,8 +986,8 @@ namespace SegmentationWeight
 				PrintEnd(endBarCode);
 				mWeightRecords.Clear();
 			}
-			((Control)btnStart).Enabled = true;
-			((Control)btnEnd).Enabled = false;
+			btnStart.Enabled = true;
+			btnEnd.Enabled = false;
 			btnEnd.BackColor = SystemColors.Control;
 			btnStart.BackColor = Color.ForestGreen;
 		}
@@ -1063,11 +1063,11 @@ namespace SegmentationWeight
 		{
 			if (_enablePrint)
 			{
-				DataGridViewRow currentRow = ((DataGridView)uDataGridView1).CurrentRow;
+				DataGridViewRow currentRow = uDataGridView1.CurrentRow;
 				if (currentRow != null && currentRow.DataBoundItem is SegmentationWeightRecord record)
 				{
 					PrintGoodsEntity(record);
-					((DataGridView)uDataGridView1).CurrentCell = null;
+					uDataGridView1.CurrentCell = null;
 				}
 			}
 		}
@@ -1080,15 +1080,15 @@ namespace SegmentationWeight
 		{
 			if (MessageBox.Show("删除无法恢复，确定删除?", "删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
 			{
-				DataGridViewRow currentRow = ((DataGridView)uDataGridView1).CurrentRow;
+				DataGridViewRow currentRow = uDataGridView1.CurrentRow;
 				if (currentRow != null)
 				{
 					if (currentRow.DataBoundItem is SegmentationWeightRecord segmentationWeightRecord)
 					{
 						LocalDmoSession.SaveDelete<SegmentationWeightRecord>(segmentationWeightRecord.ID);
 						// The row goes with its record from mAllWeightRecords, the grid's data source.
-						((Control)uDataGridView1).Refresh();
-						((DataGridView)uDataGridView1).CurrentCell = null;
+						uDataGridView1.Refresh();
+						uDataGridView1.CurrentCell = null;
 						mAllWeightRecords.Remove(segmentationWeightRecord);
 						mWeightRecords.Remove(segmentationWeightRecord);
 					}
@@ -1105,7 +1105,7 @@ namespace SegmentationWeight
 		{
 			try
 			{
-				((Control)btnSumbit).Enabled = false;
+				btnSumbit.Enabled = false;
 				Application.DoEvents();
 				if (!LoginRpcUtil.TestConnection(1000))
 				{
@@ -1139,7 +1139,7 @@ namespace SegmentationWeight
 			}
 			finally
 			{
-				((Control)btnSumbit).Enabled = true;
+				btnSumbit.Enabled = true;
 			}
 		}
 
@@ -1417,15 +1417,15 @@ namespace SegmentationWeight
 			flpClass.Name = "flpClass";
 			flpClass.Size = new System.Drawing.Size(604, 76);
 			flpClass.TabIndex = 0;
-			((System.Windows.Forms.DataGridView)uDataGridView1).AllowUserToAddRows = false;
-			((System.Windows.Forms.DataGridView)uDataGridView1).AllowUserToDeleteRows = false;
-			((System.Windows.Forms.DataGridView)uDataGridView1).AllowUserToResizeColumns = false;
-			((System.Windows.Forms.DataGridView)uDataGridView1).AllowUserToResizeRows = false;
+			uDataGridView1.AllowUserToAddRows = false;
+			uDataGridView1.AllowUserToDeleteRows = false;
+			uDataGridView1.AllowUserToResizeColumns = false;
+			uDataGridView1.AllowUserToResizeRows = false;
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
 			dataGridViewCellStyle.BackColor = System.Drawing.Color.FromArgb(235, 235, 235);
-			((System.Windows.Forms.DataGridView)uDataGridView1).AlternatingRowsDefaultCellStyle = dataGridViewCellStyle;
-			((System.Windows.Forms.Control)uDataGridView1).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			((System.Windows.Forms.DataGridView)uDataGridView1).BackgroundColor = System.Drawing.Color.White;
+			uDataGridView1.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle;
+			uDataGridView1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			uDataGridView1.BackgroundColor = System.Drawing.Color.White;
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
 			dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
@@ -1434,22 +1434,22 @@ namespace SegmentationWeight
 			dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
 			dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
 			dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-			((System.Windows.Forms.DataGridView)uDataGridView1).ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
-			((System.Windows.Forms.DataGridView)uDataGridView1).ColumnHeadersHeight = 40;
-			((System.Windows.Forms.DataGridView)uDataGridView1).Columns.AddRange(序号, 条码, 产品, 重量);
-			((System.Windows.Forms.Control)uDataGridView1).Location = new System.Drawing.Point(3, 108);
-			((System.Windows.Forms.DataGridView)uDataGridView1).MultiSelect = false;
-			((System.Windows.Forms.Control)uDataGridView1).Name = "uDataGridView1";
-			((System.Windows.Forms.DataGridView)uDataGridView1).ReadOnly = true;
-			((System.Windows.Forms.DataGridView)uDataGridView1).RowHeadersVisible = false;
+			uDataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
+			uDataGridView1.ColumnHeadersHeight = 40;
+			uDataGridView1.Columns.AddRange(序号, 条码, 产品, 重量);
+			uDataGridView1.Location = new System.Drawing.Point(3, 108);
+			uDataGridView1.MultiSelect = false;
+			uDataGridView1.Name = "uDataGridView1";
+			uDataGridView1.ReadOnly = true;
+			uDataGridView1.RowHeadersVisible = false;
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
 			dataGridViewCellStyle3.Font = new System.Drawing.Font("宋体", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			dataGridViewCellStyle3.SelectionBackColor = System.Drawing.Color.FromArgb(66, 163, 218);
-			((System.Windows.Forms.DataGridView)uDataGridView1).RowsDefaultCellStyle = dataGridViewCellStyle3;
-			((System.Windows.Forms.DataGridView)uDataGridView1).RowTemplate.Height = 40;
-			((System.Windows.Forms.DataGridView)uDataGridView1).SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-			((System.Windows.Forms.Control)uDataGridView1).Size = new System.Drawing.Size(386, 295);
-			((System.Windows.Forms.Control)uDataGridView1).TabIndex = 1;
+			uDataGridView1.RowsDefaultCellStyle = dataGridViewCellStyle3;
+			uDataGridView1.RowTemplate.Height = 40;
+			uDataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+			uDataGridView1.Size = new System.Drawing.Size(386, 295);
+			uDataGridView1.TabIndex = 1;
 			tableLayoutPanel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			tableLayoutPanel1.CellBorderStyle = System.Windows.Forms.TableLayoutPanelCellBorderStyle.Single;
 			tableLayoutPanel1.ColumnCount = 5;
