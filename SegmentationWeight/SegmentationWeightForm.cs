@@ -389,11 +389,11 @@ namespace SegmentationWeight
 		/// </summary>
 		private void InitPlanGoodsNumber()
 		{
-			if (!(cbxBatch.Text == "SegmentationWeight.DropDownSet_Detail"))
+			if (cbxBatch.Text != "SegmentationWeight.DropDownSet_Detail")
 			{
 				if (LoginRpcUtil.TestConnection(1000))
 				{
-					string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BillRpc/ProductTaskRpc/GetListByBatch", new object[1] { cbxBatch.Text });
+					string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BillRpc/ProductTaskRpc/GetListByBatch", cbxBatch.Text);
 					mProductTasks = JsonConvert.DeserializeObject<List<ProductTask>>(json);
 					XmlUtil.SerializerObjToFile(mProductTasks, mProductTasksFileName);
 				}
@@ -458,7 +458,7 @@ namespace SegmentationWeight
 
 		private DropDownSet GetProductBatchSet()
 		{
-			string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BaseInfoRpc/GetProductBatchList", new object[0]);
+			string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BaseInfoRpc/GetProductBatchList");
 			DropDownSet dropDownSet = new DropDownSet();
 			dropDownSet.Name = DropDownSets.批次;
 			foreach (DropDownSet_Detail item in JsonConvert.DeserializeObject<List<DropDownSet_Detail>>(json))
@@ -470,7 +470,7 @@ namespace SegmentationWeight
 
 		private DropDownSet GetWrokShopSet()
 		{
-			string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BaseInfoRpc/GetWorkShopList", new object[0]);
+			string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BaseInfoRpc/GetWorkShopList");
 			DropDownSet dropDownSet = new DropDownSet();
 			dropDownSet.Name = DropDownSets.车间;
 			foreach (DropDownSet_Detail item in JsonConvert.DeserializeObject<List<DropDownSet_Detail>>(json))
@@ -482,7 +482,7 @@ namespace SegmentationWeight
 
 		private DropDownSet GetWrokUnitSet()
 		{
-			string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BaseInfoRpc/GetWorkUnitList", new object[0]);
+			string json = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BaseInfoRpc/GetWorkUnitList");
 			DropDownSet dropDownSet = new DropDownSet();
 			dropDownSet.Name = DropDownSets.单元;
 			foreach (DropDownSet_Detail item in JsonConvert.DeserializeObject<List<DropDownSet_Detail>>(json))
@@ -1113,7 +1113,7 @@ namespace SegmentationWeight
 				}
 				else if (SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed())
 				{
-					long num = RpcFacade.Call<long>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/CreateTodayB3OutputBill", new object[0]);
+					long num = RpcFacade.Call<long>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/CreateTodayB3OutputBill");
 					if (num > 0)
 					{
 						MessageBox.Show("同步完成,创建产出单:" + num);
