@@ -280,9 +280,8 @@ namespace SegmentationWeight
 		{
 			while (true)
 			{
-				bool flag = SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed();
 				string arg = "stop.png";
-				if (flag)
+				if (SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed())
 				{
 					arg = "working.png";
 				}
@@ -574,8 +573,7 @@ namespace SegmentationWeight
 				if (weightPort.IsOpen)
 				{
 					weightPort.Read(array, 0, bytesToRead);
-					char[] array2 = array;
-					foreach (char c in array2)
+					foreach (char c in array)
 					{
 						if (c == _dataFormat.Beginchar)
 						{
