@@ -42,9 +42,9 @@ namespace SegmentationWeight
 			/// </summary>
 			public static bool TryGetValue(out decimal result)
 			{
-				if (mWeighList.TryDequeue(out List<Tuple<decimal, bool>> item))
+				if (mWeighList.TryDequeue(out List<Tuple<decimal, bool>> run))
 				{
-					IGrouping<decimal, decimal> grouping = (from x in (from x in item
+					IGrouping<decimal, decimal> grouping = (from x in (from x in run
 						where x.Item2
 						select x.Item1).GroupBy((decimal x) => x)
 						orderby x.Count() descending
@@ -280,13 +280,13 @@ namespace SegmentationWeight
 		{
 			while (true)
 			{
-				string arg = "stop.png";
+				string imageName = "stop.png";
 				if (SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed())
 				{
-					arg = "working.png";
+					imageName = "working.png";
 				}
 				string path = Path.Combine(Application.StartupPath, "QUASALIA.WinFormControl.dll");
-				Stream manifestResourceStream = Assembly.LoadFile(path).GetManifestResourceStream($"QUASALIA.WinFormControl.Images.{arg}");
+				Stream manifestResourceStream = Assembly.LoadFile(path).GetManifestResourceStream($"QUASALIA.WinFormControl.Images.{imageName}");
 				if (InvokeRequired)
 				{
 					BeginInvoke(new Action(delegate
@@ -319,16 +319,16 @@ namespace SegmentationWeight
 			{
 				try
 				{
-					bool flag = LoginRpcUtil.TestConnection(500);
-					if (!flag || !laseConnection)
+					bool isConnected = LoginRpcUtil.TestConnection(500);
+					if (!isConnected || !laseConnection)
 					{
-						string arg = "stop.png";
-						if (flag)
+						string imageName = "stop.png";
+						if (isConnected)
 						{
-							arg = "working.png";
+							imageName = "working.png";
 						}
 						string path = Path.Combine(Application.StartupPath, "QUASALIA.WinFormControl.dll");
-						Stream manifestResourceStream = Assembly.LoadFile(path).GetManifestResourceStream($"QUASALIA.WinFormControl.Images.{arg}");
+						Stream manifestResourceStream = Assembly.LoadFile(path).GetManifestResourceStream($"QUASALIA.WinFormControl.Images.{imageName}");
 						if (InvokeRequired)
 						{
 							BeginInvoke(new Action(delegate
@@ -342,7 +342,7 @@ namespace SegmentationWeight
 							picNetStatus.Image = Image.FromStream(manifestResourceStream);
 							picNetStatus.Refresh();
 						}
-						laseConnection = flag;
+						laseConnection = isConnected;
 					}
 					else
 					{
@@ -419,24 +419,24 @@ namespace SegmentationWeight
 			{
 				mDropDownSets = XmlUtil.DeserializeFromFile<DropDownSets>(mDropDownSetsFileName);
 			}
-			DropDownSet dropDownSet = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.车间);
-			if (dropDownSet != null)
+			DropDownSet workShopSet = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.车间);
+			if (workShopSet != null)
 			{
-				cbxWorkShop.DataSource = dropDownSet.Details;
+				cbxWorkShop.DataSource = workShopSet.Details;
 				cbxWorkShop.DisplayMember = "Name";
 				cbxWorkShop.ValueMember = "ID";
 			}
-			DropDownSet dropDownSet2 = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.单元);
-			if (dropDownSet2 != null)
+			DropDownSet workUnitSet = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.单元);
+			if (workUnitSet != null)
 			{
-				cbxWorkUnit.DataSource = dropDownSet2.Details;
+				cbxWorkUnit.DataSource = workUnitSet.Details;
 				cbxWorkUnit.DisplayMember = "Name";
 				cbxWorkUnit.ValueMember = "Code";
 			}
-			DropDownSet dropDownSet3 = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.批次);
-			if (dropDownSet3 != null)
+			DropDownSet batchSet = mDropDownSets.Details.FirstOrDefault((DropDownSet x) => x.Name == DropDownSets.批次);
+			if (batchSet != null)
 			{
-				cbxBatch.DataSource = dropDownSet3.Details;
+				cbxBatch.DataSource = batchSet.Details;
 				cbxBatch.DisplayMember = "Name";
 				cbxBatch.ValueMember = "ID";
 			}
@@ -569,11 +569,11 @@ namespace SegmentationWeight
 				{
 					Thread.Sleep(1);
 				}
-				char[] array = new char[bytesToRead];
+				char[] buffer = new char[bytesToRead];
 				if (weightPort.IsOpen)
 				{
-					weightPort.Read(array, 0, bytesToRead);
-					foreach (char c in array)
+					weightPort.Read(buffer, 0, bytesToRead);
+					foreach (char c in buffer)
 					{
 						if (c == _dataFormat.Beginchar)
 						{
@@ -713,11 +713,11 @@ namespace SegmentationWeight
 				return;
 			}
 			flpClass.Controls.Clear();
-			foreach (IGrouping<string, SegmentationWeightGoodSet> item in from x in mSetList
+			foreach (IGrouping<string, SegmentationWeightGoodSet> group in from x in mSetList
 				group x by x.Name)
 			{
-				Button value = CreateClassButton(item.Key);
-				flpClass.Controls.Add(value);
+				Button button = CreateClassButton(group.Key);
+				flpClass.Controls.Add(button);
 			}
 		}
 
@@ -750,12 +750,12 @@ namespace SegmentationWeight
 				}
 			}
 			flpGoods.Controls.Clear();
-			foreach (SegmentationWeightGoodSet item in from x in mSetList
+			foreach (SegmentationWeightGoodSet set in from x in mSetList
 				where x.Name == text
 				select x)
 			{
-				Button value = CreateGoodsButton(item);
-				flpGoods.Controls.Add(value);
+				Button button = CreateGoodsButton(set);
+				flpGoods.Controls.Add(button);
 			}
 		}
 
@@ -869,9 +869,9 @@ namespace SegmentationWeight
 					{
 						try
 						{
-							string[] array = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/GetCountByNameAndBatch", _selectGoodsID, cbxBatch.Text).Split(',');
-							lblNumber.Text = array[1];
-							lblWeight.Text = array[0];
+							string[] weightAndNumber = RpcFacade.Call<string>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/GetCountByNameAndBatch", _selectGoodsID, cbxBatch.Text).Split(',');
+							lblNumber.Text = weightAndNumber[1];
+							lblWeight.Text = weightAndNumber[0];
 							lblLeftNumber.Text = (GetDecimal(lblPlanNumber.Text) - GetDecimal(lblNumber.Text)).ToString();
 							lblLeftWeight.Text = (GetDecimal(lblPlanWeight.Text) - GetDecimal(lblWeight.Text)).ToString();
 						}
@@ -976,10 +976,10 @@ namespace SegmentationWeight
 			if (mWeightRecords.Count > 0)
 			{
 				string endBarCode = GetEndBarCode();
-				foreach (SegmentationWeightRecord mWeightRecord in mWeightRecords)
+				foreach (SegmentationWeightRecord record in mWeightRecords)
 				{
-					mWeightRecord.CardBarCode = endBarCode;
-					LocalDmoSession.Update(mWeightRecord, "CardBarCode");
+					record.CardBarCode = endBarCode;
+					LocalDmoSession.Update(record, "CardBarCode");
 				}
 				PrintEnd(endBarCode);
 				mWeightRecords.Clear();
@@ -1111,12 +1111,12 @@ namespace SegmentationWeight
 				}
 				else if (SegmentationWeightRecordRpc.GetInstance().IsSyncSucessed())
 				{
-					long num = RpcFacade.Call<long>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/CreateTodayB3OutputBill");
-					if (num > 0)
+					long billId = RpcFacade.Call<long>("/MainSystem/B3ClientService/Rpcs/BillRpc/SegmentationWeightRecordRpc/CreateTodayB3OutputBill");
+					if (billId > 0)
 					{
-						MessageBox.Show("同步完成,创建产出单:" + num);
+						MessageBox.Show("同步完成,创建产出单:" + billId);
 					}
-					else if (num == -1)
+					else if (billId == -1)
 					{
 						MessageBox.Show("同步完成");
 					}
@@ -1130,10 +1130,10 @@ namespace SegmentationWeight
 					MessageBox.Show("请等待数据同步完成");
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				LogUtil.Error(value);
-				MessageBox.Show(value.ToString());
+				LogUtil.Error(ex);
+				MessageBox.Show(ex.ToString());
 			}
 			finally
 			{
