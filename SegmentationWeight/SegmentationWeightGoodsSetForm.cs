@@ -58,24 +58,23 @@ namespace SegmentationWeight
 
             // The loop walks a copy so that removing from mLocaList inside it cannot break the
             // enumeration.
-            var mowList = mLocaList.ToList();
-            var deleteOowList = new List<SegmentationWeightGoodSet>();
+            var localCopy = mLocaList.ToList();
+            var deleteList = new List<SegmentationWeightGoodSet>();
 
-            foreach (var localSet in mowList)
+            foreach (var localSet in localCopy)
             {
-                // True when the server no longer has this Goods_ID. Despite its name, isExist
-                // marks the entry for removal.
-                bool isExist = serverGoodsSetList.All(x => x.Goods_ID != localSet.Goods_ID);
+                // True when the server no longer has this Goods_ID.
+                bool notOnServer = serverGoodsSetList.All(x => x.Goods_ID != localSet.Goods_ID);
 
-                if (isExist)
+                if (notOnServer)
                 {
-                    deleteOowList.Add(localSet);
+                    deleteList.Add(localSet);
                 }
             }
 
-            foreach (var mow in deleteOowList)
+            foreach (var set in deleteList)
             {
-                mLocaList.Remove(mow);
+                mLocaList.Remove(set);
             }
 
 
@@ -90,9 +89,9 @@ namespace SegmentationWeight
             flpClass.Controls.Clear();
             // Each distinct Name becomes one category button, so Name works as the category key.
             // Buttons appear in first-seen order.
-            var QuarterGroup = from m in mLocaList group m by m.Name;
+            var nameGroups = from m in mLocaList group m by m.Name;
 
-            foreach (var group in QuarterGroup)
+            foreach (var group in nameGroups)
             {
                 var button = CreateClassButton(group.Key);
                 flpClass.Controls.Add(button);
