@@ -13,9 +13,9 @@ namespace SegmentationWeight
         {
             // The buffer length and enumeration results are never checked. Printing goes straight
             // to USB port 1.
-            var tmp1 = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
+            var bufferLength = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
             byte[] pUsbBuffer = new byte[128];
-            var isSucc1 = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
+            var isSucc = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
             QUASALIA.WinFormControl.PrintAPI.B_CreateUSBPort(1);
 
             // Each string argument such as "C1" or "C4" names a separate text object. Within one
@@ -43,9 +43,9 @@ namespace SegmentationWeight
         /// </summary>
         public static void Print(PrintEntity entity)
         {
-            var tmp1 = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
+            var bufferLength = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
             byte[] pUsbBuffer = new byte[128];
-            var isSucc1 = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
+            var isSucc = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
             QUASALIA.WinFormControl.PrintAPI.B_CreateUSBPort(1);
 
             QUASALIA.WinFormControl.PrintAPI.B_Prn_Text_TrueType(110, 26, 31, "宋体", 1, 700, 0, 0, 0, "C1", entity.AccountingUnit_Name);
@@ -74,9 +74,9 @@ namespace SegmentationWeight
         /// </summary>
         public static void PrintEnd5050(PrintEntity entity)
         {
-            var tmp1 = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
+            var bufferLength = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
             byte[] pUsbBuffer = new byte[128];
-            var isSucc1 = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
+            var isSucc = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
             QUASALIA.WinFormControl.PrintAPI.B_CreateUSBPort(1);
 
             QUASALIA.WinFormControl.PrintAPI.B_Prn_Text_TrueType(40, 25, 31, "宋体", 1, 700, 0, 0, 0, "C1", "样例食品");
@@ -100,9 +100,9 @@ namespace SegmentationWeight
         /// </summary>
         public static void Print5050(PrintEntity entity)
         {
-            var tmp1 = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
+            var bufferLength = QUASALIA.WinFormControl.PrintAPI.B_GetUSBBufferLen();
             byte[] pUsbBuffer = new byte[128];
-            var isSucc1 = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
+            var isSucc = QUASALIA.WinFormControl.PrintAPI.B_EnumUSB(pUsbBuffer);
             QUASALIA.WinFormControl.PrintAPI.B_CreateUSBPort(1);
 
             QUASALIA.WinFormControl.PrintAPI.B_Prn_Text_TrueType(40, 26, 31, "黑体", 1, 700, 0, 0, 0, "C1", entity.Goods_Name);
