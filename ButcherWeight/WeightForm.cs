@@ -173,7 +173,7 @@ namespace ButcherWeight
                 {
                     InvokeHandler handler1 = () =>
                     {
-                        billGrid.Refresh(); ;
+                        billGrid.Refresh();
                     };
                     // Invoke blocks this thread until the UI thread has redrawn the grid, so grid
                     // updates stay on the UI thread.
