@@ -142,11 +142,11 @@ namespace ButcherWeight
 
                 if (ids.Any())
                 {
-                    var dic = WeightBillRpc.SyncBillB3Ids(ids);
+                    var b3Ids = WeightBillRpc.SyncBillB3Ids(ids);
 
                     lock (_billLock)
                     {
-                        foreach (var item in dic)
+                        foreach (var item in b3Ids)
                         {
                             var dmo = dmoList.FirstOrDefault(x => x.ID == item.Item1);
                             if (dmo != null)
@@ -168,16 +168,16 @@ namespace ButcherWeight
                 #region 同步过磅0号
                 // Run every pass, even when no bill numbers changed, because a first detail's head
                 // count can change on the server independently.
-                var isChang1 = SyncWeightDetailFirstNumber();
-                if (isChange || isChang1)
+                var isNumberChange = SyncWeightDetailFirstNumber();
+                if (isChange || isNumberChange)
                 {
-                    InvokeHandler handler1 = () =>
+                    InvokeHandler refreshBillGrid = () =>
                     {
                         billGrid.Refresh();
                     };
                     // Invoke blocks this thread until the UI thread has redrawn the grid, so grid
                     // updates stay on the UI thread.
-                    Invoke(handler1);
+                    Invoke(refreshBillGrid);
                 }
                 #endregion
 
@@ -196,11 +196,11 @@ namespace ButcherWeight
                 }
                 if (details.Any())
                 {
-                    var ids2 = details.Select(x => (long?)x.ID).ToList();
+                    var detailIds = details.Select(x => (long?)x.ID).ToList();
 
-                    var dic = WeightBillRpc.SyncWeightDetailB3Ids(ids2);
+                    var b3Ids = WeightBillRpc.SyncWeightDetailB3Ids(detailIds);
 
-                    foreach (var item in dic)
+                    foreach (var item in b3Ids)
                     {
                         var detail = details.FirstOrDefault(x => x.ID == item.Item1);
                         if (detail != null)
@@ -212,11 +212,11 @@ namespace ButcherWeight
 
                 if (fDetails.Any())
                 {
-                    var ids2 = fDetails.Select(x => (long?)x.ID).ToList();
+                    var farmerDetailIds = fDetails.Select(x => (long?)x.ID).ToList();
 
-                    var dic = WeightBillRpc.SyncFarmerDetailB3Ids(ids2);
+                    var b3Ids = WeightBillRpc.SyncFarmerDetailB3Ids(farmerDetailIds);
 
-                    foreach (var item in dic)
+                    foreach (var item in b3Ids)
                     {
                         var detail = fDetails.FirstOrDefault(x => x.ID == item.Item1);
                         if (detail != null)
@@ -236,7 +236,7 @@ namespace ButcherWeight
         private bool SyncWeightDetailFirstNumber()
         {
             // Holds only the first detail of each bill; bills without details are skipped.
-            var recordIdList = new List<WeightBill_Detail>();
+            var firstDetails = new List<WeightBill_Detail>();
             #region 取每条过磅单头部的过磅明细ID
             lock (_billLock)
             {
@@ -244,24 +244,24 @@ namespace ButcherWeight
                 {
                     if (dmo.Details.Any())
                     {
-                        recordIdList.Add(dmo.Details.First());
+                        firstDetails.Add(dmo.Details.First());
                     }
                 }
             }
             #endregion
             #region 获取过磅首部明细记录的称号
-            if (recordIdList.Any())
+            if (firstDetails.Any())
             {
-                var tuples = WeightBillRpc.SyncWeightDetailFirstNumber(recordIdList.Select(x => (long?)x.ID).ToList());
+                var tuples = WeightBillRpc.SyncWeightDetailFirstNumber(firstDetails.Select(x => (long?)x.ID).ToList());
                 var isChanged = false;
                 foreach (var item in tuples)
                 {
                     // First throws if the server returns an ID not asked for, ending the sync
                     // thread's loop pass with an exception.
-                    var item1 = recordIdList.First(x => x.ID == item.Item2);
-                    if (item1.Number != item.Item3)//Item3是称号
+                    var firstDetail = firstDetails.First(x => x.ID == item.Item2);
+                    if (firstDetail.Number != item.Item3)//Item3是称号
                     {
-                        item1.Number = item.Item3;
+                        firstDetail.Number = item.Item3;
                         if (!isChanged)
                         {
                             isChanged = true;
@@ -270,9 +270,9 @@ namespace ButcherWeight
                         // On the UI thread, which owns the grid and the bill being edited.
                         Invoke(new InvokeHandler(() =>
                         {
-                            if (item1.WeightBill_ID == Dmo.ID)//当前编辑的过磅单
+                            if (firstDetail.WeightBill_ID == Dmo.ID)//当前编辑的过磅单
                             {
-                                _details.First(x => x.ID == item1.ID).Number = item1.Number;
+                                _details.First(x => x.ID == firstDetail.ID).Number = firstDetail.Number;
                                 weightGrid.DataSource = _details;
                                 weightGrid.Refresh();
                             }
