@@ -346,7 +346,7 @@ namespace ButcherWeight
             }
 
             // Captured before Send because Send may assign the new bill its ID.
-            var flag = Dmo.ID == 0;
+            var isNew = Dmo.ID == 0;
             // Only new readings (ID 0) and readings marked deleted are sent; unchanged stored
             // readings are left out.
             var list = weightRecord.Where(x => x.Delete || x.ID == 0).ToList();
@@ -354,7 +354,7 @@ namespace ButcherWeight
             _fDelete.Clear();
 
             weightRecord.Clear();
-            if (flag)
+            if (isNew)
             {
                 // A new bill is added to the list even when Send reports failure.
                 lock (_billLock)
