@@ -890,13 +890,13 @@ namespace ButcherWeight
 
         private void penWeightPriceInput_TextChanged(object sender, EventArgs e)
         {
-            decimal stampWeight = 0;
-            decimal stampPrice = 0;
-            if (decimal.TryParse(penWeightInput.Text, out stampWeight) && decimal.TryParse(penPriceInput.Text, out stampPrice))
+            decimal penWeight = 0;
+            decimal penPrice = 0;
+            if (decimal.TryParse(penWeightInput.Text, out penWeight) && decimal.TryParse(penPriceInput.Text, out penPrice))
             {
                 // Shed amount = weight × price, e.g. 100.5 × 12 = 1206; any unparsable box shows
                 // 0.
-                this.penMoneyInput.Text = (stampWeight * stampPrice).ToString("#0.######");
+                this.penMoneyInput.Text = (penWeight * penPrice).ToString("#0.######");
             }
             else
             {
